@@ -1,0 +1,6 @@
+namespace PlatformerEngine
+{
+    public class Class1
+    {
+    }
+}
