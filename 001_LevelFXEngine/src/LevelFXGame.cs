@@ -61,6 +61,7 @@ namespace LevelFXEngine
             // player and the loaded sprite presets.
             base.LoadContent();
             blankTexture = Content.Load<Texture2D>("Textures/UI/blank");
+            fontDialog = Content.Load<SpriteFont>("uiFont");
             SpritePresets = new Dictionary<string, SpritePreset>();
             // Level is still null at this point, so the player is constructed without a level.
             Player = new MyPlayer(Level, this);

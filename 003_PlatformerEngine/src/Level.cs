@@ -15,6 +15,17 @@ namespace PlatformerEngine
     {
         private const float ACTION_INTERVAL = 100;
 
+        // Kollisionen, die Spieler-Unterklassen in OnBlockCollision auswerten (Werte aus Blocks)
+        public const int NORMAL_COLLISION = Blocks.Solid;
+        public const int LAVA_COLLISION = Blocks.Death;
+        public const int KILL_COLLISION = Blocks.Hurt;
+        public const int BOUNCE_COLLISION = Blocks.Bounce;
+        public const int BOOST_LEFT_COLLISION = Blocks.BoostLeft;
+        public const int BOOST_RIGHT_COLLISION = Blocks.BoostRight;
+        public const int ICE_COLLISION = Blocks.Sticky;
+        // Seite, auf der von oben gelandet wurde
+        public const int BOTTOM_COLLISION = 2;
+
         private string levelID;
         public string LevelID { get { return levelID; } }
 
@@ -120,6 +131,7 @@ namespace PlatformerEngine
 
             blendingTexture = game.blankTexture;
             hudFont = game.fontMain;
+            dialogFont = game.fontDialog;
 
             this.Camera = new Camera(this);
 

@@ -6,6 +6,11 @@ namespace PlatformerEngine
 {
 	public abstract class Sprite
 	{
+		public static class CollisionResult
+		{
+			public const int NONE = 0;
+		}
+
 		protected Texture2D texture;
 		protected Animation animation;
 		
