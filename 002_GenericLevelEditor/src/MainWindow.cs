@@ -106,9 +106,9 @@ namespace GenericLevelEditor
             // either way.
             if (dlg.FileName.Length > 0)
             {
-                // The project root keeps a trailing backslash because PlayLevel and saveLevel
+                // The project root keeps a trailing separator because PlayLevel and saveLevel
                 // append names to PathRoot directly.
-                project = new Project("", Path.GetDirectoryName(dlg.FileName) + "\\");
+                project = new Project("", Path.GetDirectoryName(dlg.FileName) + Path.DirectorySeparatorChar);
                 project.Load(dlg.SafeFileName);
                 this.Init();
             }
@@ -823,7 +823,7 @@ namespace GenericLevelEditor
 
         private void gamePropertiesToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            GamePropertiesDialog dlg = new GamePropertiesDialog(this);
+            GameProfileDialog dlg = new GameProfileDialog(this);
             dlg.ShowDialog(this);
         }
 

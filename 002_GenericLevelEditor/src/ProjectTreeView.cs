@@ -331,8 +331,14 @@ namespace GenericLevelEditor
         {
             base.CreateHandle();
             // The Explorer theme gives the tree the system file-browser look. It is set after the
-            // base handle exists, since it needs a valid window handle.
-            SetWindowTheme(Handle, "explorer", null);
+            // base handle exists, since it needs a valid window handle. Without uxtheme.dll (outside
+            // Windows) the tree keeps its plain look.
+            try
+            {
+                SetWindowTheme(Handle, "explorer", null);
+            }
+            catch (DllNotFoundException) { }
+            catch (EntryPointNotFoundException) { }
         }
     }
 }

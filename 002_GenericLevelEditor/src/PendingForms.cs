@@ -1,0 +1,53 @@
+using System.Windows.Forms;
+
+namespace GenericLevelEditor
+{
+    // Leere Platzhalter der Dialoge, die noch geschrieben werden; sie öffnen ein leeres Fenster.
+
+    public class NewProjectDialog : Form
+    {
+        public NewProjectDialog(MainWindow parent) { Text = "New Project"; }
+    }
+
+    public class NewLevelDialog : Form
+    {
+        public NewLevelDialog(MainWindow parent) { Text = "New Level"; }
+    }
+
+    public class AddTilesetDialog : Form
+    {
+        public AddTilesetDialog(TilesetEditor editor, Project project) { Text = "Add Tileset"; }
+        public AddTilesetDialog(Tileset tileset, TilesetEditor editor, Project project) { Text = "Edit Tileset"; }
+    }
+
+    public class AddSpriteDialog : Form
+    {
+        public AddSpriteDialog(SpriteEditor editor, Project project) { Text = "Add Sprite"; }
+    }
+
+    public class SpritePropertiesDialog : Form
+    {
+        public SpritePropertiesDialog(MainWindow parent, GameSprite sprite) { Text = "Sprite Properties"; }
+    }
+
+    public class CharacterEditor : Form
+    {
+        public CharacterEditor(MainWindow parent) { Text = "Character Editor"; }
+    }
+
+    public class LevelPropertiesDialog : Form
+    {
+        public LevelPropertiesDialog(MainWindow parent) { Text = "Level Properties"; }
+    }
+
+    public class AboutBox : Form
+    {
+        public AboutBox() { Text = "About LevelFX Studio"; }
+    }
+
+    public class TileSelectorWindow : Form
+    {
+        public TileSelector tileSelector;
+        public TileSelectorWindow(MainWindow parent, GameProfileDialog dialog) { Text = "Tile Selector"; }
+    }
+}
