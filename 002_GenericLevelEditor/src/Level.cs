@@ -1112,7 +1112,7 @@ namespace GenericLevelEditor
             int ypos = emy / Tilesize;
 
             //don't do anything if mouse is out of bounds
-            if (xpos < 0 || xpos > sizeX || ypos < 0 || ypos > sizeY) return;
+            if (xpos < 0 || xpos >= sizeX || ypos < 0 || ypos >= sizeY) return;
 
             if (_parent.startPointEditing) //Set Start Entry Point mode
             {

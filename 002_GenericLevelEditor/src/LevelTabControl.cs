@@ -19,8 +19,9 @@ namespace GenericLevelEditor
         {
             get
             {
-                if (SelectedTab == null || SelectedTab.Controls.Count == 0) return null;
-                return SelectedTab.Controls[0] as Level;
+                // Mono keeps SelectedIndex 0 with no tabs, so the index is checked, not SelectedTab.
+                if (SelectedIndex < 0 || SelectedIndex >= TabCount) return null;
+                return TabPages[SelectedIndex].Controls[0] as Level;
             }
         }
 
@@ -64,9 +65,9 @@ namespace GenericLevelEditor
         /// </summary>
         public void Close()
         {
-            if (SelectedTab != null)
+            if (CurrentLevel != null)
             {
-                TabPage tab = SelectedTab;
+                TabPage tab = TabPages[SelectedIndex];
                 TabPages.Remove(tab);
                 tab.Dispose();
             }

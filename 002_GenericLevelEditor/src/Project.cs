@@ -419,6 +419,9 @@ namespace GenericLevelEditor
             XmlElement node = doc.CreateElement("game");
             doc.AppendChild(node);
 
+            if (IsCSVProject)
+                node.AppendChild(doc.CreateElement("CSV"));
+
             XmlElement gameProperties = doc.CreateElement("game_properties");
             XmlElement gamePropertyValue = doc.CreateElement("name");
             gamePropertyValue.InnerText = Name;

@@ -141,7 +141,8 @@ namespace GenericLevelEditor
                 audioDirs[i].SelectedImageKey = "content";
                 audioDirs[i].ContextMenuStrip = contentContextMenu;
 
-                string[] rawAudioFiles = Directory.GetFiles(rawAudioDirs[i]);
+                // A project folder made by hand may have no audio folders yet.
+                string[] rawAudioFiles = Directory.Exists(rawAudioDirs[i]) ? Directory.GetFiles(rawAudioDirs[i]) : new string[0];
                 TreeNode[] audioFiles = new TreeNode[rawAudioFiles.Length];
                 for (int j = 0; j < audioFiles.Length; j++)
                 {

@@ -1,0 +1,57 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using GenericLevelEditor;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Editor.Tests
+{
+    /// <summary>A copy of the hand-made test project, opened in a main window as Open Project does.</summary>
+    public static class EditorTestProject
+    {
+        public static string CopyProject()
+        {
+            string source = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Project");
+            string target = Path.Combine(Path.GetTempPath(), "editor-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+            foreach (string file in Directory.GetFiles(source, "*", SearchOption.AllDirectories))
+            {
+                string copy = target + file.Substring(source.Length + 1);
+                Directory.CreateDirectory(Path.GetDirectoryName(copy));
+                File.Copy(file, copy);
+            }
+            return target;
+        }
+
+        public static MainWindow Open()
+        {
+            MainWindow window = new MainWindow();
+            window.Project = new Project("", CopyProject());
+            window.Project.Load("Demo.project");
+            window.Init();
+            return window;
+        }
+    }
+
+    /// <summary>Presses the mouse on a level as a user does.</summary>
+    public class TestLevel : Level
+    {
+        public void Press(int x, int y, MouseButtons button = MouseButtons.Left)
+        {
+            OnMouseDown(new MouseEventArgs(button, 1, x, y, 0));
+            OnMouseUp(new MouseEventArgs(button, 1, x, y, 0));
+        }
+    }
+
+    /// <summary>Drags over a tile map as a user does.</summary>
+    public class TestTileMap : TileMap
+    {
+        public void Drag(int x1, int y1, int x2, int y2)
+        {
+            OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, x1, y1, 0));
+            OnMouseMove(new MouseEventArgs(MouseButtons.Left, 0, x2, y2, 0));
+            OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, x2, y2, 0));
+        }
+    }
+}
