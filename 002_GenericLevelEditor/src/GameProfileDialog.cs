@@ -102,7 +102,7 @@ namespace GenericLevelEditor {
             _parent.tileMap.Reload();
             _parent.level.updateObjectProperties();
             project.Save();
-            this.Dispose();
+            this.Close();
         }
 
         private void addLevelPropertyButton_Click(object sender, EventArgs e) {

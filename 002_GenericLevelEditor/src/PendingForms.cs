@@ -4,16 +4,6 @@ namespace GenericLevelEditor
 {
     // Leere Platzhalter der Dialoge, die noch geschrieben werden; sie öffnen ein leeres Fenster.
 
-    public class NewProjectDialog : Form
-    {
-        public NewProjectDialog(MainWindow parent) { Text = "New Project"; }
-    }
-
-    public class NewLevelDialog : Form
-    {
-        public NewLevelDialog(MainWindow parent) { Text = "New Level"; }
-    }
-
     public class AddTilesetDialog : Form
     {
         public AddTilesetDialog(TilesetEditor editor, Project project) { Text = "Add Tileset"; }

@@ -15,7 +15,7 @@ namespace GenericLevelEditor
 
         private void cancelButton_Click(object sender, EventArgs e)
         {
-            this.Dispose();
+            this.Close();
         }
 
         private void okButton_Click(object sender, EventArgs e)
@@ -27,7 +27,7 @@ namespace GenericLevelEditor
                 // so 1 becomes 0 and 4 becomes 3.
                 _parent.level.remapObject(coords.X, coords.Y, (int)newLayerBox.Value - 1);
             }
-            this.Dispose();
+            this.Close();
         }
     }
 }

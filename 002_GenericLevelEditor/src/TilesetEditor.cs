@@ -183,7 +183,7 @@ namespace GenericLevelEditor
 
 		/// <summary>
 		/// The parent views are refreshed from the edited project before it is saved and this
-		/// dialog is disposed.
+		/// dialog is closed.
 		/// </summary>
 		private void okButton_Click(object sender, EventArgs e)
 		{
@@ -193,7 +193,7 @@ namespace GenericLevelEditor
 
 			project.Save();
 
-			Dispose();
+			Close();
 		}
 
 		/// <summary>
