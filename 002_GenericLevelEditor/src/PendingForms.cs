@@ -4,12 +4,6 @@ namespace GenericLevelEditor
 {
     // Leere Platzhalter der Dialoge, die noch geschrieben werden; sie öffnen ein leeres Fenster.
 
-    public class AddTilesetDialog : Form
-    {
-        public AddTilesetDialog(TilesetEditor editor, Project project) { Text = "Add Tileset"; }
-        public AddTilesetDialog(Tileset tileset, TilesetEditor editor, Project project) { Text = "Edit Tileset"; }
-    }
-
     public class AddSpriteDialog : Form
     {
         public AddSpriteDialog(SpriteEditor editor, Project project) { Text = "Add Sprite"; }

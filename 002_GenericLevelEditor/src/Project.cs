@@ -98,6 +98,20 @@ namespace GenericLevelEditor
         }
 
         /// <summary>
+        /// Copies a file picked elsewhere into an asset folder of the project (PathTilesetGFX,
+        /// PathSpriteGFX, ...), where the project finds it by its file name, and returns its new
+        /// path. A file that is already there stays as it is.
+        /// </summary>
+        public string ImportFile(string file, string assetFolder)
+        {
+            Directory.CreateDirectory(PathRoot + assetFolder);
+            string target = PathRoot + assetFolder + Path.GetFileName(file);
+            if (Path.GetFullPath(file) != Path.GetFullPath(target))
+                File.Copy(file, target, true);
+            return target;
+        }
+
+        /// <summary>
         /// Reads the XML format written by Save. All lists are cleared first. If any step throws,
         /// the error is shown in a message box and loading stops, leaving whatever sections were
         /// read before the failure. Character is replaced only when a &lt;character&gt; element

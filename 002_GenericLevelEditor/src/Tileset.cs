@@ -8,28 +8,53 @@ namespace GenericLevelEditor
 	/// </summary>
 	public class Tileset
 	{
+		private string imagePath;
+		private int tilesize;
+
 		public int Index { get; set; }
-		public string ImagePath { get; private set; }
 		public string Name { get; set; }
-		public int Tilesize { get; private set; }
 		public int Offset { get; set; }
 		public Image Image { get; private set; }
 		public GameObject[,] Objects { get; private set; }
 
+		/// <summary>
+		/// Setting it loads the image; the grid is rebuilt when its size changes.
+		/// </summary>
+		public string ImagePath
+		{
+			get { return imagePath; }
+			set { imagePath = value; Load(); }
+		}
+
+		/// <summary>
+		/// Setting it rebuilds the grid when its size changes.
+		/// </summary>
+		public int Tilesize
+		{
+			get { return tilesize; }
+			set { tilesize = value; Load(); }
+		}
+
 		public Tileset(int index, string imagePath, string name, int tilesize)
 		{
 			Index = index;
-			ImagePath = imagePath;
 			Name = name;
-			Tilesize = tilesize;
+			this.tilesize = tilesize;
+			ImagePath = imagePath;
+		}
+
+		private void Load()
+		{
+			if (imagePath == null) return;
 			Image = ImageUtils.LoadImage(imagePath);
 
 			int columns = Image.Width / tilesize;
 			int rows = Image.Height / tilesize;
+			if (Objects != null && Objects.GetLength(0) == columns && Objects.GetLength(1) == rows) return;
 			Objects = new GameObject[columns, rows];
 			for (int y = 0; y < rows; y++)
 				for (int x = 0; x < columns; x++)
-					Objects[x, y] = new GameObject(y * columns + x, 0, index);
+					Objects[x, y] = new GameObject(y * columns + x, 0, Index);
 		}
 
 		public Point getPointByIndex(int i)

@@ -254,6 +254,9 @@ namespace GenericLevelEditor
 		/// </summary>
 		private void animationTimer_Tick(object sender, EventArgs e)
 		{
+			// The timer runs from the start, also while the project has no tileset yet.
+			if (tileMap.Objects == null)
+				return;
 
 			foreach (GameObject o in tileMap.Objects)
 			{
@@ -313,6 +316,7 @@ namespace GenericLevelEditor
 			this.removeTilesetButton = new ToolStripButton();
 			this.splitContainer2 = new SplitContainer();
 			this.animationTimer = new Timer(this.components);
+			this.animationTimer.Tick += new EventHandler(this.animationTimer_Tick);
 			this.editTilesetButton = new ToolStripButton();
 			((System.ComponentModel.ISupportInitialize)(this.splitContainer1)).BeginInit();
 			this.splitContainer1.Panel1.SuspendLayout();

@@ -34,6 +34,34 @@ namespace Editor.Tests
         }
     }
 
+    /// <summary>Fills in the controls of a shown form and presses its buttons, as a user does.</summary>
+    public static class UserInput
+    {
+        public static void Fill(Form form, params string[] controlValues)
+        {
+            form.Show();
+            for (int i = 0; i < controlValues.Length; i += 2)
+            {
+                Control control = form.Controls.Find(controlValues[i], true)[0];
+                if (control is NumericUpDown)
+                    ((NumericUpDown)control).Value = decimal.Parse(controlValues[i + 1]);
+                else
+                    control.Text = controlValues[i + 1];
+            }
+        }
+
+        public static void Press(Form form, string buttonName)
+        {
+            ((Button)form.Controls.Find(buttonName, true)[0]).PerformClick();
+        }
+
+        public static void Confirm(Form form, params string[] controlValues)
+        {
+            Fill(form, controlValues);
+            Press(form, "okButton");
+        }
+    }
+
     /// <summary>Presses the mouse on a level as a user does.</summary>
     public class TestLevel : Level
     {

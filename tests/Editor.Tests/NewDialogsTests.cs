@@ -8,15 +8,6 @@ namespace Editor.Tests
 {
     public class NewDialogsTests
     {
-        /// <summary>Fills in a shown dialog and presses its OK button, as a user does.</summary>
-        private static void Confirm(Form dialog, params string[] controlValues)
-        {
-            dialog.Show();
-            for (int i = 0; i < controlValues.Length; i += 2)
-                dialog.Controls[controlValues[i]].Text = controlValues[i + 1];
-            ((Button)dialog.Controls["okButton"]).PerformClick();
-        }
-
         [Fact]
         public void NewProjectDialogCreatesTheProjectInItsFolder()
         {
@@ -25,7 +16,7 @@ namespace Editor.Tests
             using (MainWindow window = new MainWindow())
             {
                 NewProjectDialog dialog = new NewProjectDialog(window);
-                Confirm(dialog, "nameTextBox", "MyGame", "locationTextBox", folder);
+                UserInput.Confirm(dialog, "nameTextBox", "MyGame", "locationTextBox", folder);
 
                 Assert.True(File.Exists(Path.Combine(folder, "MyGame.project")));
                 Assert.True(Directory.Exists(Path.Combine(folder, "Textures", "Tilesets")));
@@ -43,7 +34,7 @@ namespace Editor.Tests
             using (MainWindow window = EditorTestProject.Open())
             {
                 NewLevelDialog dialog = new NewLevelDialog(window);
-                Confirm(dialog, "nameTextBox", "cave", "widthBox", "30", "heightBox", "12");
+                UserInput.Confirm(dialog, "nameTextBox", "cave", "widthBox", "30", "heightBox", "12");
 
                 Project project = window.Project;
                 Assert.True(File.Exists(project.PathRoot + project.PathLevels + "cave.lvl"));
