@@ -4,16 +4,6 @@ namespace GenericLevelEditor
 {
     // Leere Platzhalter der Dialoge, die noch geschrieben werden; sie öffnen ein leeres Fenster.
 
-    public class AddSpriteDialog : Form
-    {
-        public AddSpriteDialog(SpriteEditor editor, Project project) { Text = "Add Sprite"; }
-    }
-
-    public class SpritePropertiesDialog : Form
-    {
-        public SpritePropertiesDialog(MainWindow parent, GameSprite sprite) { Text = "Sprite Properties"; }
-    }
-
     public class CharacterEditor : Form
     {
         public CharacterEditor(MainWindow parent) { Text = "Character Editor"; }

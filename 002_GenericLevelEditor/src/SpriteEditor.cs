@@ -54,15 +54,6 @@ namespace GenericLevelEditor
 			project = parent.Project;
 			InitializeComponent();
 
-			// The combo box holds bare file names only; saving rebuilds the full path by putting
-			// the same two project path parts in front of the chosen name.
-			string[] files = Directory.GetFiles(project.PathRoot + project.PathSpriteGFX);
-
-			for(int i = 0; i < files.Length; i++)
-			{
-				spriteTextureComboBox.Items.Add(Path.GetFileName(files[i]));
-			}
-
 			// Sprite.Behavior is matched against these exact strings when a sprite is shown.
 			List<string> behaviors = new List<string>() { "Walk", "Walk_StayOnLedge", "Fly" };
 
@@ -85,7 +76,21 @@ namespace GenericLevelEditor
 			spritesListBox.SelectedItem = sprite;
 		}
 
+		/// <summary>
+		/// Also lists the sprite images again, so an image that AddSpriteDialog copied into the
+		/// sprite folder can be chosen.
+		/// </summary>
 		public void updateAllViews() {
+			// The combo box holds bare file names only; saving rebuilds the full path by putting
+			// the same two project path parts in front of the chosen name.
+			spriteTextureComboBox.Items.Clear();
+			string[] files = Directory.GetFiles(project.PathRoot + project.PathSpriteGFX);
+
+			for(int i = 0; i < files.Length; i++)
+			{
+				spriteTextureComboBox.Items.Add(Path.GetFileName(files[i]));
+			}
+
 			spritesListBox.Items.Clear();
 
 			foreach (GameSprite sprite in project.Sprites)
