@@ -182,13 +182,13 @@ namespace GenericLevelEditor
         }
 
         /// <summary>
-        /// Truncates toward zero, so a real value that is not a multiple of Factor loses its
-        /// remainder, e.g. 4810 / 20 stores 240. A Factor of 0 would give Infinity or NaN before
-        /// the cast.
+        /// Rounds to the nearest step, so a saved real value loads back as the same slider value:
+        /// 0,65 / 0,05 comes to 12,99... in float and stores 13. A Factor of 0 would give Infinity
+        /// or NaN before the cast.
         /// </summary>
         public void SetValue(float realValue)
         {
-            Value = (int) (realValue / Factor);
+            Value = (int) Math.Round(realValue / Factor);
         }
     }
 }

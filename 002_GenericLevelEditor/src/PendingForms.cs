@@ -4,11 +4,6 @@ namespace GenericLevelEditor
 {
     // Leere Platzhalter der Dialoge, die noch geschrieben werden; sie öffnen ein leeres Fenster.
 
-    public class CharacterEditor : Form
-    {
-        public CharacterEditor(MainWindow parent) { Text = "Character Editor"; }
-    }
-
     public class LevelPropertiesDialog : Form
     {
         public LevelPropertiesDialog(MainWindow parent) { Text = "Level Properties"; }

@@ -55,6 +55,13 @@ namespace Editor.Tests
             ((Button)form.Controls.Find(buttonName, true)[0]).PerformClick();
         }
 
+        /// <summary>Raises a control's own mouse handler (OnMouseDown, OnMouseMove, OnMouseUp).</summary>
+        public static void Mouse(Control control, string handler, int x, int y)
+        {
+            typeof(Control).GetMethod(handler, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+        }
+
         public static void Confirm(Form form, params string[] controlValues)
         {
             Fill(form, controlValues);

@@ -1,0 +1,66 @@
+using System.Windows.Forms;
+using System.Xml;
+using GenericLevelEditor;
+using Xunit;
+
+namespace Editor.Tests
+{
+    public class CharacterEditorTests
+    {
+        [Fact]
+        public void CharacterEditorWritesTheCharacterToTheProject()
+        {
+            using (MainWindow window = EditorTestProject.Open())
+            {
+                Project project = window.Project;
+                Assert.Null(project.Character);
+                project.Character = new Character(80, 128);
+                project.Character.ImagePath = project.PathRoot + project.PathCharacterGFX + "hero.png";
+
+                CharacterEditor editor = new CharacterEditor(window);
+                editor.Show();
+                ((ComboBox)editor.Controls.Find("animationComboBox", true)[0]).SelectedItem = "run";
+                Control selector = editor.Controls.Find("frameSelector", true)[0];
+                UserInput.Mouse(selector, "OnMouseDown", 100, 150);
+                UserInput.Mouse(selector, "OnMouseMove", 300, 160);
+                UserInput.Mouse(selector, "OnMouseUp", 300, 160);
+                ((TrackBar)editor.Controls.Find("Max Jump Time", true)[0]).Value = 13;
+                UserInput.Press(editor, "okButton");
+
+                XmlDocument doc = new XmlDocument();
+                doc.Load(project.PathRoot + "Demo.project");
+                XmlNode character = doc.SelectSingleNode("game/character");
+                Assert.Equal("False", character.Attributes["usedefault"].Value);
+                Assert.Equal("hero.png", character.Attributes["imagepath"].Value);
+                XmlNode run = character.SelectSingleNode("animations/animation[@name='run']");
+                Assert.Equal("3", run.Attributes["framecount"].Value);
+                Assert.Equal("1", run.Attributes["startframe"].Value);
+                Assert.Equal("1", run.Attributes["rowindex"].Value);
+                Assert.Equal("1", run.Attributes["rowcount"].Value);
+                Assert.Equal("0,65", character.SelectSingleNode("physics/property[@name='MAX_JUMP_TIME']/@value").Value);
+                Assert.Equal(5, character.SelectNodes("animations/animation").Count);
+            }
+        }
+
+        [Fact]
+        public void EverySliderValueSurvivesSaveAndLoad()
+        {
+            string root = EditorTestProject.CopyProject();
+            Project project = new Project("", root);
+            project.Load("Demo.project");
+            project.Character = new Character(80, 128);
+            project.Character.ImagePath = root + project.PathCharacterGFX + "hero.png";
+            for (int step = 0; step <= 550; step++)
+            {
+                foreach (PhysicsProperty property in project.Character.PhysicsProperties.Values)
+                    property.Value = property.Min + step % (property.Max - property.Min + 1);
+                project.Save();
+
+                Project loaded = new Project("", root);
+                loaded.Load("Demo.project");
+                foreach (string name in project.Character.PhysicsProperties.Keys)
+                    Assert.Equal(project.Character.PhysicsProperties[name].Value, loaded.Character.PhysicsProperties[name].Value);
+            }
+        }
+    }
+}
