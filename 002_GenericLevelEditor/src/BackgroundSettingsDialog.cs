@@ -110,9 +110,7 @@ namespace GenericLevelEditor
 
         private void saveButton_Click(object sender, EventArgs e)
         {
-            // With the empty entry selected this stores the folder path itself rather than null.
-            layer.BackgroundImagePath = project.PathRoot + project.PathBackgroundGFX + backgroundImageComboBox.SelectedItem;
-            layer.BackgroundName = (string) backgroundImageComboBox.SelectedItem;
+            setBackgroundImage();
             layer.OffsetX = (int) offsetXBox.Value;
             layer.OffsetY = (int) offsetYBox.Value;
             layer.RepeatX = repeatXCheckBox.Checked;
@@ -128,9 +126,20 @@ namespace GenericLevelEditor
 
         private void backgroundImageComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // Updates the layer's image path at once, before Save, so the preview can load it.
-            layer.BackgroundImagePath = project.PathRoot + project.PathBackgroundGFX + backgroundImageComboBox.SelectedItem;
+            // Updates the layer's image at once, before Save, so the preview can load it.
+            setBackgroundImage();
             updateImageBox();
+        }
+
+        /// <summary>
+        /// The level saves the name and draws the path, so both are set together. The empty entry
+        /// leaves the layer without an image.
+        /// </summary>
+        private void setBackgroundImage()
+        {
+            string name = (string) backgroundImageComboBox.SelectedItem;
+            layer.BackgroundName = name;
+            layer.BackgroundImagePath = String.IsNullOrEmpty(name) ? null : project.PathRoot + project.PathBackgroundGFX + name;
         }
 
         private void clearBackgroundButton_Click(object sender, EventArgs e)

@@ -21,10 +21,16 @@ namespace GenericLevelEditor {
             // The timer is started before the views are filled. Its tick handler reads
             // tileMap.Objects, which was assigned on the line above.
             animationTimer.Start();
+            tilesizeBox.Value = project.Tilesize;
+            foreach(TouchEvent touchEvent in project.TouchEvents)
+                onTouchComboBox.Items.Add(touchEvent);
+            foreach(Tileset tileset in project.Tilesets)
+                tilesetsComboBox.Items.Add(tileset);
             updateAllViews();
-            // This throws if the project has no tilesets. Setting the index raises
-            // SelectedIndexChanged, which assigns the map's tileset.
-            tilesetsComboBox.SelectedIndex = 0;
+            // Setting the index raises SelectedIndexChanged, which assigns the map's tileset. A
+            // project without tilesets leaves the map empty.
+            if(tilesetsComboBox.Items.Count > 0)
+                tilesetsComboBox.SelectedIndex = 0;
         }
 
         private void browseTilesetImageButton_Click(object sender, EventArgs e) {
@@ -95,12 +101,12 @@ namespace GenericLevelEditor {
         }
 
         private void okButton_Click(object sender, EventArgs e) {
-            // The main editor is refreshed before saving, so its sprites, map and object
-            // properties reflect the edits. Dispose closes the dialog, and there is no cancel path
-            // in this handler.
+            // The main editor is refreshed before saving, so its sprites, map and the object
+            // properties of its open levels reflect the edits. There is no cancel path in this
+            // handler.
             _parent.updateSpritesListBox();
             _parent.tileMap.Reload();
-            _parent.level.updateObjectProperties();
+            _parent.levelTabControl.UpdateLevelObjects();
             project.Save();
             this.Close();
         }
@@ -204,9 +210,9 @@ namespace GenericLevelEditor {
         }
 
         private void animationTimer_Tick(object sender, EventArgs e) {
-            // The animation only runs while the Tilemap tab (index 1) is shown. Ticks on the other
-            // tabs do nothing.
-            if(tabControl1.SelectedIndex == 1) {
+            // The animation only runs while the Tilemap tab (index 1) shows a tileset. Ticks on the
+            // other tabs do nothing.
+            if(tabControl1.SelectedIndex == 1 && tileMap.Objects != null) {
                 GameObject[,] objs = tileMap.Objects;
                 // The loops use GetLowerBound and GetUpperBound inclusively, so they cover the
                 // whole array whatever its bounds are.

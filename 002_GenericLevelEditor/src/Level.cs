@@ -68,6 +68,11 @@ namespace GenericLevelEditor
             }
         }
 
+        public List<LevelProperty> Properties
+        {
+            get { return properties; }
+        }
+
         private string backgroundMusic;
         public string BackgroundMusic
         {
@@ -124,6 +129,10 @@ namespace GenericLevelEditor
             selectionImageAttributes.SetColorMatrix(colMatrix, System.Drawing.Imaging.ColorMatrixFlag.Default, System.Drawing.Imaging.ColorAdjustType.Bitmap);
             //reinit all values, for an already existing level
             reinit(sizeX, sizeY, parent);
+            //the level keeps its own value of each level property of the project
+            properties = new List<LevelProperty>();
+            foreach (LevelProperty prop in project.LevelProperties)
+                properties.Add(new LevelProperty(prop.Name));
         }
 
         private void reinit(int sizeX, int sizeY, MainWindow parent)
@@ -313,7 +322,7 @@ namespace GenericLevelEditor
                     init(levelSizeX, levelSizeY, _parent);
 
                     //LEVEL PROPERTIES
-                    foreach (LevelProperty prop in project.LevelProperties)
+                    foreach (LevelProperty prop in properties)
                     {                    
                         // The elements are matched by tag name anywhere in the document, so a
                         // property named like one of the structural tags would pick up that tag's
@@ -516,7 +525,7 @@ namespace GenericLevelEditor
                 propNode.AppendChild(sizeYProp);
 
                 //LEVEL PROPERTIES 
-                foreach (LevelProperty prop in project.LevelProperties)
+                foreach (LevelProperty prop in properties)
                 {
                     XmlElement property = doc.CreateElement(prop.Name);
                     property.InnerText = prop.Value;
@@ -830,20 +839,10 @@ namespace GenericLevelEditor
                     }
                 }
             }
-            foreach (GameSprite spr in sprites) {
-                // Only the first out-of-range sprite is removed, because of the break. A sprite
-                // exactly at newX or newY is kept, since the test uses > and not >=.
-                if (spr.PositionX > newX || spr.PositionY > newY) {
-                    sprites.Remove(spr);
-                    break;
-                }
-            }
-            foreach (NPC npc in NPCs) {
-                if (npc.PositionX > newX || npc.PositionY > newY) {
-                    NPCs.Remove(npc);
-                    break;
-                }
-            }
+            // Every sprite and NPC outside the new size is removed; one at newX or newY lies
+            // just outside, as the last tile is newX - 1.
+            sprites.RemoveAll(spr => spr.PositionX >= newX || spr.PositionY >= newY);
+            NPCs.RemoveAll(npc => npc.PositionX >= newX || npc.PositionY >= newY);
             ResizeWindow();
         }
 
