@@ -246,7 +246,9 @@ namespace GenericLevelEditor
                     // A parse failure in any of these attributes falls to the outer catch and
                     // leaves Character partly set up.
                     this.Character = new Character(Int32.Parse(ch.Attributes["framewidth"].Value), Int32.Parse(ch.Attributes["frameheight"].Value));
-                    this.Character.ImagePath = PathRoot + PathCharacterGFX + ch.Attributes["imagepath"].Value;
+                    // The default character may have no image, which Save writes as "".
+                    if (ch.Attributes["imagepath"].Value.Length > 0)
+                        this.Character.ImagePath = PathRoot + PathCharacterGFX + ch.Attributes["imagepath"].Value;
                     this.Character.UseDefaultCharacter = Boolean.Parse(ch.Attributes["usedefault"].Value);
                     XmlNodeList anims = ch.SelectSingleNode("animations").ChildNodes;
                     foreach (XmlNode an in anims)

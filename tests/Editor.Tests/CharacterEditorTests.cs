@@ -43,6 +43,24 @@ namespace Editor.Tests
         }
 
         [Fact]
+        public void DefaultCharacterWithoutImageSavesAndLoads()
+        {
+            using (MainWindow window = EditorTestProject.Open())
+            {
+                CharacterEditor editor = new CharacterEditor(window);
+                editor.Show();
+                Assert.True(((CheckBox)editor.Controls.Find("useDefaultCheckBox", true)[0]).Checked);
+                UserInput.Press(editor, "okButton");
+
+                Project loaded = new Project("", window.Project.PathRoot);
+                loaded.Load("Demo.project");
+                Assert.True(loaded.Character.UseDefaultCharacter);
+                Assert.Null(loaded.Character.Image);
+                Assert.Equal(11, loaded.Character.PhysicsProperties["MAX_JUMP_TIME"].Value);
+            }
+        }
+
+        [Fact]
         public void EverySliderValueSurvivesSaveAndLoad()
         {
             string root = EditorTestProject.CopyProject();
