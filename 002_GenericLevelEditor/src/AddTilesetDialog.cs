@@ -32,10 +32,7 @@ namespace GenericLevelEditor
 
         private void browseButton_Click(object sender, EventArgs e)
         {
-            OpenFileDialog dlg = new OpenFileDialog();
-            dlg.Filter = "Image Files(*.png;*.bmp;*.jpg;*.gif)|*.png;*.bmp;*.jpg;*.gif";
-            if (dlg.ShowDialog(this) == DialogResult.OK)
-                imageTextBox.Text = dlg.FileName;
+            imageTextBox.Text = ImageUtils.BrowseImage(this) ?? imageTextBox.Text;
         }
 
         private void cancelButton_Click(object sender, EventArgs e)

@@ -66,13 +66,11 @@ namespace GenericLevelEditor
 
         private void browseButton_Click(object sender, EventArgs e)
         {
-            OpenFileDialog dlg = new OpenFileDialog();
-            dlg.Filter = "Image Files(*.png;*.bmp;*.jpg;*.gif)|*.png;*.bmp;*.jpg;*.gif";
-            dlg.InitialDirectory = project.PathRoot + project.PathCharacterGFX;
-            if (dlg.ShowDialog(this) == DialogResult.OK)
+            string file = ImageUtils.BrowseImage(this);
+            if (file != null)
             {
                 // The project keeps only the file name under its character folder.
-                character.ImagePath = project.ImportFile(dlg.FileName, project.PathCharacterGFX);
+                character.ImagePath = project.ImportFile(file, project.PathCharacterGFX);
                 imageTextBox.Text = character.ImagePath;
                 frameSelector.Character = character;
             }

@@ -1,6 +1,7 @@
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.IO;
+using System.Windows.Forms;
 
 namespace GenericLevelEditor
 {
@@ -16,6 +17,16 @@ namespace GenericLevelEditor
 			{
 				return new Bitmap(image);
 			}
+		}
+
+		/// <summary>
+		/// Lets the user pick an image file; returns its path, or null when cancelled.
+		/// </summary>
+		public static string BrowseImage(IWin32Window owner)
+		{
+			OpenFileDialog dlg = new OpenFileDialog();
+			dlg.Filter = "Image Files(*.png;*.bmp;*.jpg;*.gif)|*.png;*.bmp;*.jpg;*.gif";
+			return dlg.ShowDialog(owner) == DialogResult.OK ? dlg.FileName : null;
 		}
 
 		public static Image ResizeImage(Image image, Size size)
