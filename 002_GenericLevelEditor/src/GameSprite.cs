@@ -49,10 +49,14 @@ namespace GenericLevelEditor
 			get { return imagePath == null ? null : Path.GetFileName(imagePath); }
 		}
 
+		// The resource getter makes a new bitmap on every call, and the level reads Image on
+		// every paint, so the placeholder is fetched once.
+		private static Image unknownSprite;
+
 		private Image image;
 		public Image Image
 		{
-			get { return image ?? GenericLevelEditor.Properties.Resources.unknown_sprite; }
+			get { return image ?? (unknownSprite ?? (unknownSprite = GenericLevelEditor.Properties.Resources.unknown_sprite)); }
 		}
 
 		public GameSprite(string name)
