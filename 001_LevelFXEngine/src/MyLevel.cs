@@ -58,6 +58,16 @@ namespace LevelFXEngine
             sprites.Add(preset.CreateSprite(position, this));
         }
 
+        protected override void DoLevelCancelling()
+        {
+            // After the character dies the window closes about two seconds later; this timer
+            // counts in milliseconds.
+            if (levelCancelingTimer > 2000.0f)
+            {
+                game.Exit();
+            }
+        }
+
         protected override void DoLevelEnding()
         {
             // The completed screen stays up for about two seconds before the window closes.

@@ -25,6 +25,25 @@ namespace LevelFX.Tests
             }
         }
 
+        [Fact]
+        public void GameExitsAfterTheCharacterDies()
+        {
+            using (LevelFXGame game = new LevelFXGame(TestProject.Copy(), "level1"))
+            {
+                bool exited = false;
+                game.Exiting += (s, e) => exited = true;
+                game.RunOneFrame();
+                // lava under the start at (3, 10)
+                for (int x = 2; x < 6; x++)
+                    game.Level.ForegroundLayers[0].objects[x, 10] = new PlatformerEngine.GameObject(0, PlatformerEngine.Blocks.Death, 0);
+                for (int frame = 0; frame < 600 && !exited; frame++)
+                    game.RunOneFrame();
+
+                Assert.True(game.Level.levelCanceling);
+                Assert.True(exited);
+            }
+        }
+
         private static string RunLevelFX(string workingDirectory, params string[] args)
         {
             ProcessStartInfo info = new ProcessStartInfo("dotnet") { WorkingDirectory = workingDirectory, RedirectStandardOutput = true };
