@@ -35,6 +35,11 @@ namespace GenericLevelEditor
                 MessageBox.Show("Please enter a name for the sprite!");
                 return;
             }
+            if (imageTextBox.Text.Length == 0)
+            {
+                MessageBox.Show("Please choose an image for the sprite!");
+                return;
+            }
             GameSprite sprite = new GameSprite(nameTextBox.Text);
             sprite.Description = descriptionTextBox.Text;
             sprite.FrameWidth = (int)frameWidthBox.Value;

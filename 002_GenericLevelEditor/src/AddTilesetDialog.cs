@@ -42,6 +42,16 @@ namespace GenericLevelEditor
 
         private void okButton_Click(object sender, EventArgs e)
         {
+            if (nameTextBox.Text.Length == 0)
+            {
+                MessageBox.Show("Please enter a name for the tileset!");
+                return;
+            }
+            if (imageTextBox.Text.Length == 0)
+            {
+                MessageBox.Show("Please choose an image for the tileset!");
+                return;
+            }
             // The project keeps only the file name under its tileset folder.
             string path = project.ImportFile(imageTextBox.Text, project.PathTilesetGFX);
             if (tileset == null)

@@ -11,5 +11,10 @@ namespace GenericLevelEditor
 		public int rowIndex;
 		public int frameWidth;
 		public int frameHeight;
+
+		public Animation Clone()
+		{
+			return (Animation)MemberwiseClone();
+		}
 	}
 }

@@ -133,6 +133,22 @@ namespace GenericLevelEditor
             // * -100 = -2000.
             PhysicsProperties.Add("JUMP_LAUNCH_VELOCITY", new PhysicsProperty() { Name = "Jump Velocity", Value = 20, Min = 1, Max = 40, Factor = -100});
         }
+
+        /// <summary>
+        /// A copy with its own animations and physics, so it can be edited without touching this
+        /// character; the image is shared.
+        /// </summary>
+        public Character Clone()
+        {
+            Character clone = (Character)MemberwiseClone();
+            clone.Animations = new Dictionary<string, Animation>();
+            foreach (KeyValuePair<string, Animation> animation in Animations)
+                clone.Animations.Add(animation.Key, animation.Value.Clone());
+            clone.PhysicsProperties = new Dictionary<string, PhysicsProperty>();
+            foreach (KeyValuePair<string, PhysicsProperty> property in PhysicsProperties)
+                clone.PhysicsProperties.Add(property.Key, new PhysicsProperty() { Name = property.Value.Name, Value = property.Value.Value, Min = property.Value.Min, Max = property.Value.Max, Factor = property.Value.Factor });
+            return clone;
+        }
     }
 
     /// <summary>

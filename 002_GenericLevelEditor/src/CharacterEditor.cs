@@ -20,8 +20,9 @@ namespace GenericLevelEditor
             InitializeComponent();
             _parent = parent;
             project = parent.Project;
-            // A project without a character plays with the default one until it is changed here.
-            character = project.Character;
+            // The editor works on a copy, which only OK hands to the project. A project without a
+            // character plays with the default one until it is changed here.
+            character = project.Character?.Clone();
             if (character == null)
                 character = new Character(80, 128) { UseDefaultCharacter = true };
 

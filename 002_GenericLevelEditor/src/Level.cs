@@ -273,8 +273,9 @@ namespace GenericLevelEditor
 
         public void remapObject(int x, int y, int targetLayer)
         {
-            // The cell on the current layer must be non-null. Any object already in the target
+            // An empty cell on the current layer is skipped. Any object already in the target
             // layer at the same position is replaced.
+            if (layers[_parent.selectedLayer].objects[x, y] == null) return;
             GameObject selObj = layers[_parent.selectedLayer].objects[x, y].Clone();
             layers[_parent.selectedLayer].objects[x, y] = null;
             layers[targetLayer].objects[x, y] = selObj;
@@ -979,8 +980,13 @@ namespace GenericLevelEditor
                 mouseAction(e);
             } else if(_parent.selectedTool == Tool.FILL_BUCKET)
             {
-                // This relies on the tile map having a selected object; a null one throws here
-                // with no catch.
+                // With no tile chosen the fill bucket answers as the brush does.
+                if (_parent.tileMap.SelectedObject == null)
+                {
+                    MessageBox.Show("No Objects selected!");
+                    mouseDown = false;
+                    return;
+                }
                 fillLayer(emx / Tilesize, emy / Tilesize, layers[_parent.selectedLayer].objects);
                 Invalidate();
             }

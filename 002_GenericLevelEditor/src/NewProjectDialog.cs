@@ -33,6 +33,11 @@ namespace GenericLevelEditor
                 MessageBox.Show("Please enter a name for the project.");
                 return;
             }
+            if (locationTextBox.Text.Length == 0)
+            {
+                MessageBox.Show("Please choose a location for the project.");
+                return;
+            }
             // Project joins its paths by plain concatenation, so the folder ends in a separator.
             string location = locationTextBox.Text;
             if (!location.EndsWith(Path.DirectorySeparatorChar.ToString()))

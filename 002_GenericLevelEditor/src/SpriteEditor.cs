@@ -185,6 +185,7 @@ namespace GenericLevelEditor
 		private void addSpriteButton_Click(object sender, EventArgs e)
 		{
 			new AddSpriteDialog(this, project).ShowDialog(this);
+			_parent.updateSpritesListBox();
 		}
 
 		private void animationCheckBox_CheckedChanged(object sender, EventArgs e)

@@ -45,11 +45,12 @@ namespace GenericLevelEditor {
         }
 
         /// <summary>
-        /// The current tileset; setting it reloads the view
+        /// The current tileset; setting it reloads the view, and another tileset drops the selection
         /// </summary>
         public Tileset Tileset {
             get { return tileset; }
             set {
+                if (value != tileset) ClearSelection();
                 tileset = value;
                 Objects = tileset == null ? null : tileset.Objects;
                 Reload();

@@ -43,6 +43,31 @@ namespace Editor.Tests
         }
 
         [Fact]
+        public void CancelLeavesTheProjectCharacterAsItWas()
+        {
+            using (MainWindow window = EditorTestProject.Open())
+            {
+                Character character = new Character(80, 128);
+                character.ImagePath = window.Project.PathRoot + window.Project.PathCharacterGFX + "hero.png";
+                window.Project.Character = character;
+
+                CharacterEditor editor = new CharacterEditor(window);
+                editor.Show();
+                ((ComboBox)editor.Controls.Find("animationComboBox", true)[0]).SelectedItem = "run";
+                Control selector = editor.Controls.Find("frameSelector", true)[0];
+                UserInput.Mouse(selector, "OnMouseDown", 100, 150);
+                UserInput.Mouse(selector, "OnMouseMove", 300, 160);
+                UserInput.Mouse(selector, "OnMouseUp", 300, 160);
+                ((TrackBar)editor.Controls.Find("Max Jump Time", true)[0]).Value = 13;
+                UserInput.Press(editor, "cancelButton");
+
+                Assert.Same(character, window.Project.Character);
+                Assert.Equal(1, character.Animations["run"].frameCount);
+                Assert.Equal(11, character.PhysicsProperties["MAX_JUMP_TIME"].Value);
+            }
+        }
+
+        [Fact]
         public void DefaultCharacterWithoutImageSavesAndLoads()
         {
             using (MainWindow window = EditorTestProject.Open())

@@ -83,6 +83,33 @@ namespace Editor.Tests
                 Assert.Null(map.SelectedObject);
                 map.Drag(70, 5, 70, 5);
                 Assert.Same(map.Objects[1, 0], map.SelectedObject);
+
+                // Ground's fourth tile lies outside Deco: showing Deco drops the selection
+                map.Zoom = 1;
+                map.Tileset = window.Project.Tilesets[0];
+                map.Drag(200, 10, 200, 10);
+                Assert.Same(map.Objects[3, 0], map.SelectedObject);
+                map.Tileset = window.Project.Tilesets[1];
+                Assert.Null(map.SelectedObject);
+            }
+        }
+
+        [Fact]
+        public void ChangeLayerTwiceSkipsTheCellsItEmptied()
+        {
+            using (MainWindow window = EditorTestProject.Open())
+            {
+                TestLevel level = new TestLevel();
+                level.init(6, 4, window);
+                window.level = level;
+                level.layers[0].objects[2, 1] = new GameObject(1, 0, 0);
+                window.selectedTool = Tool.SELECTOR;
+                level.Press(2 * 64 + 10, 1 * 64 + 10);
+
+                for (int i = 0; i < 2; i++)
+                    UserInput.Confirm(new RemapObjectsDialog(window), "newLayerBox", "2");
+                Assert.Null(level.layers[0].objects[2, 1]);
+                Assert.Equal(1, level.layers[1].objects[2, 1].Tile);
             }
         }
 
