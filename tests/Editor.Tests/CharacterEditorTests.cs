@@ -7,6 +7,24 @@ namespace Editor.Tests
 {
     public class CharacterEditorTests
     {
+        /// <summary>Gives the project a character with hero.png, then in the editor picks three run frames and sets Max Jump Time 13.</summary>
+        private static CharacterEditor EditHeroRunAndJumpTime(MainWindow window)
+        {
+            Project project = window.Project;
+            project.Character = new Character(80, 128);
+            project.Character.ImagePath = project.PathRoot + project.PathCharacterGFX + "hero.png";
+
+            CharacterEditor editor = new CharacterEditor(window);
+            editor.Show();
+            ((ComboBox)editor.Controls.Find("animationComboBox", true)[0]).SelectedItem = "run";
+            Control selector = editor.Controls.Find("frameSelector", true)[0];
+            UserInput.Mouse(selector, "OnMouseDown", 100, 150);
+            UserInput.Mouse(selector, "OnMouseMove", 300, 160);
+            UserInput.Mouse(selector, "OnMouseUp", 300, 160);
+            ((TrackBar)editor.Controls.Find("Max Jump Time", true)[0]).Value = 13;
+            return editor;
+        }
+
         [Fact]
         public void CharacterEditorWritesTheCharacterToTheProject()
         {
@@ -14,18 +32,7 @@ namespace Editor.Tests
             {
                 Project project = window.Project;
                 Assert.Null(project.Character);
-                project.Character = new Character(80, 128);
-                project.Character.ImagePath = project.PathRoot + project.PathCharacterGFX + "hero.png";
-
-                CharacterEditor editor = new CharacterEditor(window);
-                editor.Show();
-                ((ComboBox)editor.Controls.Find("animationComboBox", true)[0]).SelectedItem = "run";
-                Control selector = editor.Controls.Find("frameSelector", true)[0];
-                UserInput.Mouse(selector, "OnMouseDown", 100, 150);
-                UserInput.Mouse(selector, "OnMouseMove", 300, 160);
-                UserInput.Mouse(selector, "OnMouseUp", 300, 160);
-                ((TrackBar)editor.Controls.Find("Max Jump Time", true)[0]).Value = 13;
-                UserInput.Press(editor, "okButton");
+                UserInput.Press(EditHeroRunAndJumpTime(window), "okButton");
 
                 XmlDocument doc = new XmlDocument();
                 doc.Load(project.PathRoot + "Demo.project");
@@ -47,18 +54,8 @@ namespace Editor.Tests
         {
             using (MainWindow window = EditorTestProject.Open())
             {
-                Character character = new Character(80, 128);
-                character.ImagePath = window.Project.PathRoot + window.Project.PathCharacterGFX + "hero.png";
-                window.Project.Character = character;
-
-                CharacterEditor editor = new CharacterEditor(window);
-                editor.Show();
-                ((ComboBox)editor.Controls.Find("animationComboBox", true)[0]).SelectedItem = "run";
-                Control selector = editor.Controls.Find("frameSelector", true)[0];
-                UserInput.Mouse(selector, "OnMouseDown", 100, 150);
-                UserInput.Mouse(selector, "OnMouseMove", 300, 160);
-                UserInput.Mouse(selector, "OnMouseUp", 300, 160);
-                ((TrackBar)editor.Controls.Find("Max Jump Time", true)[0]).Value = 13;
+                CharacterEditor editor = EditHeroRunAndJumpTime(window);
+                Character character = window.Project.Character;
                 UserInput.Press(editor, "cancelButton");
 
                 Assert.Same(character, window.Project.Character);
