@@ -36,12 +36,9 @@ namespace GenericLevelEditor
             set
             {
                 imagePath = value;
-                // Reading through a stream that is closed at once keeps the file unlocked;
-                // FileShare.ReadWrite lets it open while another program writes it.
-                using (FileStream fs = new FileStream(imagePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
-                {
-                    Image = Image.FromStream(fs);
-                }
+                // A copy in memory keeps the file unlocked and needs no open stream to be drawn
+                // or saved later.
+                Image = ImageUtils.LoadImage(imagePath);
             }
         }
 

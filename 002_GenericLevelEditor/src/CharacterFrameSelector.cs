@@ -143,7 +143,6 @@ namespace GenericLevelEditor {
         protected override void OnMouseDown(MouseEventArgs e) {
             base.OnMouseDown(e);
             if (character != null) {
-                mouseDown = true;
                 // AutoScrollPosition is zero or negative once scrolled, so adding its magnitude
                 // turns the click into sheet content coordinates.
                 int mouseX = e.X + Math.Abs(AutoScrollPosition.X);
@@ -152,8 +151,9 @@ namespace GenericLevelEditor {
                 int mouseTileX = mouseX / FrameWidth;
                 int mouseTileY = mouseY / FrameHeight;
                 // Clicks past the last whole frame are ignored, so the selection keeps its
-                // previous value.
+                // previous value and a drag from there selects nothing.
                 if (mouseTileX < framesX && mouseTileY < framesY) {
+                    mouseDown = true;
                     selectionStart = new Point(mouseX, mouseY);
                     // With start equal to end, the snapping still spans one frame. A click at 40
                     // gives 32 to 64.
@@ -168,7 +168,7 @@ namespace GenericLevelEditor {
 
         protected override void OnMouseUp(MouseEventArgs e) {
             base.OnMouseUp(e);
-            if (character != null) {
+            if (character != null && mouseDown) {
                 updateSelection();
 
                 mouseDown = false;
@@ -231,15 +231,14 @@ namespace GenericLevelEditor {
 
             int gridX = FrameWidth;
             int gridY = FrameHeight;
-            // Each edge snaps outward to a frame boundary. Left and top shift back half a frame
-            // before rounding, right and bottom shift forward. With FrameWidth 32 and a drag from
-            // 40 to 70: (40-16)/32 = 0.75 rounds to 1, giving 32, and (70+16)/32 = 2.69 rounds to
-            // 3, giving 96. That makes a 64 pixel, two frame selection. Math.Round sends exact
-            // halves to the even number.
-            tX = (int)(Math.Round((double)(tX - gridX / 2) / (double)gridX) * gridX);
-            tY = (int)(Math.Round((double)(tY - gridY / 2) / (double)gridY) * gridY);
-            tR = (int)(Math.Round((double)(tR + gridX / 2) / (double)gridX) * gridX);
-            tB = (int)(Math.Round((double)(tB + gridY / 2) / (double)gridY) * gridY);
+            // Each edge snaps outward to a frame boundary. Left and top go back to the start of
+            // their frame, right and bottom on to the end of theirs. With FrameWidth 32 and a drag
+            // from 40 to 70: 40/32 = 1 gives 32, and 70/32 + 1 = 3 gives 96. That makes a 64 pixel,
+            // two frame selection; a click on 64, a frame's first pixel, takes that frame alone.
+            tX = tX / gridX * gridX;
+            tY = tY / gridY * gridY;
+            tR = (tR / gridX + 1) * gridX;
+            tB = (tB / gridY + 1) * gridY;
 
             SelectionRect = new Rectangle(tX, tY, tR - tX, tB - tY);
         }

@@ -70,6 +70,10 @@ namespace GenericLevelEditor {
 
         private void addPropertyButton_Click(object sender, EventArgs e) {
             GameSprite sprite = (GameSprite)spritesListBox.SelectedItem;
+            if(sprite == null) {
+                MessageBox.Show("No sprite selected!");
+                return;
+            }
             if(propertyNameTextBox.Text.Length == 0) {
                 MessageBox.Show("Please enter a name for the sprite property!");
                 return;
@@ -175,21 +179,20 @@ namespace GenericLevelEditor {
             String inLine = tilesTextBox.Text;
             String onTouchLine = touchEventsTextBox.Text;
             // A non-empty Tiles or TouchEvents field makes the tile an ActionObject. Both fields
-            // are then parsed, so one filled and one empty makes Int32.Parse throw on "" before
-            // the try block.
+            // are then parsed, so one filled and one empty shows a message.
             if(inLine.Length > 0 || onTouchLine.Length > 0) {
-                // The lists are separated by semicolons, for example "3;4;5" gives the tiles {3,
-                // 4, 5}. A trailing ';' leaves an empty entry, which Int32.Parse rejects.
-                String[] tiles = inLine.Split(';');
-                int[] newTiles = new int[tiles.Length];
-                for(int i = 0; i < tiles.Length; i++)
-                    newTiles[i] = Int32.Parse(tiles[i]);
-                String[] onTouches = onTouchLine.Split(';');
-                int[] newOntouches = new int[onTouches.Length];
-                for(int i = 0; i < onTouches.Length; i++)
-                    newOntouches[i] = Int32.Parse(onTouches[i]);
-                Point point = tileMap.getSelectedObjectPosition();
                 try {
+                    // The lists are separated by semicolons, for example "3;4;5" gives the tiles
+                    // {3, 4, 5}. A trailing ';' leaves an empty entry, which Int32.Parse rejects.
+                    String[] tiles = inLine.Split(';');
+                    int[] newTiles = new int[tiles.Length];
+                    for(int i = 0; i < tiles.Length; i++)
+                        newTiles[i] = Int32.Parse(tiles[i]);
+                    String[] onTouches = onTouchLine.Split(';');
+                    int[] newOntouches = new int[onTouches.Length];
+                    for(int i = 0; i < onTouches.Length; i++)
+                        newOntouches[i] = Int32.Parse(onTouches[i]);
+                    Point point = tileMap.getSelectedObjectPosition();
                     // The action object takes the tileset index from the tileset chosen in the
                     // toolbar combo box. An IndexOutOfRangeException thrown while it is built or
                     // stored shows "Invalid Tile selected!" and leaves the map unchanged.
@@ -197,12 +200,16 @@ namespace GenericLevelEditor {
                     tileMap.Objects[point.X, point.Y] = ao;
                 } catch(IndexOutOfRangeException) {
                     MessageBox.Show("Invalid Tile selected!");
+                } catch(FormatException) {
+                    MessageBox.Show("Please enter the tiles and touch events as numbers separated by ';'!");
                 }
             } else {
                 // With both lists empty, a plain GameObject is stored using tileNumberBox and the
-                // selected touch event. A touch event must be selected or te is null.
+                // selected touch event, or the first project touch event as in the Tileset Editor.
                 Point point = tileMap.getSelectedObjectPosition();
                 TouchEvent te = (TouchEvent)onTouchComboBox.SelectedItem;
+                if(te == null)
+                    te = project.TouchEvents[0];
                 GameObject go = new GameObject((int)tileNumberBox.Value, te.Index, ((Tileset)tilesetsComboBox.SelectedItem).Index);
                 tileMap.Objects[point.X, point.Y] = go;
             }

@@ -236,6 +236,8 @@ namespace GenericLevelEditor
             }
             //Step 2: Put all identified objects in their new position 
             //and update the selected coordinates accordingly
+            // The selection moves as one: if any object would leave the level, all stay.
+            bool inside = objectsCoords.TrueForAll(p => p.X + deltaX >= 0 && p.X + deltaX < sizeX && p.Y + deltaY >= 0 && p.Y + deltaY < sizeY);
             for (int i = 0; i < objectsCoords.Count; i++) {
                 Point p = objectsCoords[i];
                 // selObjs only contains the non-null cells, but it is indexed by the position in
@@ -246,14 +248,14 @@ namespace GenericLevelEditor
                     GameObject selObj = selObjs[i];
                     int nx = p.X + deltaX;
                     int ny = p.Y + deltaY;
-                    //only move the object when it is within the level boundaries
-                    if (!(nx < 0 || nx >= sizeX || ny < 0 || ny >= sizeY)) {
+                    //only move the objects when they all stay within the level boundaries
+                    if (inside) {
                         layers[_parent.selectedLayer].objects[nx, ny] = selObj;
                         objectsCoords[i] = new Point(nx, ny);
                     } else {
-                        // A move that would leave the level puts the object back in its old cell,
-                        // so that object stays where it is while the others shift. A move onto an
-                        // unselected tile overwrites that tile.
+                        // A move that would leave the level puts every object back in its old
+                        // cell, so none lands on another. A move onto an unselected tile
+                        // overwrites that tile.
                         layers[_parent.selectedLayer].objects[p.X, p.Y] = selObj;
                         objectsCoords[i] = new Point(p.X, p.Y);
                     }
@@ -704,44 +706,45 @@ namespace GenericLevelEditor
 
         public void openLevelCSV(String fileName)
         {
-            StreamReader sr = new StreamReader(fileName);
-
-            //Line 1: tileset
-            String line = sr.ReadLine();
-            // This tileset index is used for the -1 "special ground" cells. It is chosen from the
-            // FileName property, not the fileName argument, and the first line of the file is read
-            // but not used.
-            int idx = 1;
-            if (FileName.StartsWith("cave1")) {
-                idx = 2;
-            } else if (FileName.StartsWith("snow1")) {
-                idx = 3;
-            }
-
-            // CSV levels are fixed at 17×10, no matter how many values the file contains. A row
-            // with more than 17 values goes out of range.
-            init(17, 10, _parent);
-
-            //Line 2: startentry
-            line = sr.ReadLine();
-            // The line is expected to look like "startpos=x,y", for example "startpos=2,7" gives
-            // the point (2,7).
-            startEntryPoint = new Point(Int32.Parse(line.Split('=')[1].Split(',')[0]), Int32.Parse(line.Split('=')[1].Split(',')[1]));
-            //Line 3-12: level data
-            Layer layer = layers[0];
-            for (int y = 0; y < 10; y++)
+            using (StreamReader sr = new StreamReader(fileName))
             {
+                //Line 1: tileset
+                String line = sr.ReadLine();
+                // This tileset index is used for the -1 "special ground" cells. It is chosen from the
+                // FileName property, not the fileName argument, and the first line of the file is read
+                // but not used.
+                int idx = 1;
+                if (FileName.StartsWith("cave1")) {
+                    idx = 2;
+                } else if (FileName.StartsWith("snow1")) {
+                    idx = 3;
+                }
+
+                // CSV levels are fixed at 17×10, no matter how many values the file contains. A row
+                // with more than 17 values goes out of range.
+                init(17, 10, _parent);
+
+                //Line 2: startentry
                 line = sr.ReadLine();
-                String[] tilesString = line.Split(',');
-                int[] tilesInt = new int[tilesString.Length];
-                for (int j = 0; j < tilesString.Length; j++) tilesInt[j] = Int32.Parse(tilesString[j]);
-                for (int x = 0; x < tilesInt.Length; x++)
+                // The line is expected to look like "startpos=x,y", for example "startpos=2,7" gives
+                // the point (2,7).
+                startEntryPoint = new Point(Int32.Parse(line.Split('=')[1].Split(',')[0]), Int32.Parse(line.Split('=')[1].Split(',')[1]));
+                //Line 3-12: level data
+                Layer layer = layers[0];
+                for (int y = 0; y < 10; y++)
                 {
-                    // -2 marks an empty cell, -1 is tile 1 from the tileset chosen above, and any
-                    // other value is a tile from tileset 0. The reader is not disposed here.
-                    if(tilesInt[x] == -2) layer.objects[x, y] = null; //nothing
-                    else if (tilesInt[x] == -1) layer.objects[x, y] = new GameObject(1, 0, idx); //special ground
-                    else layer.objects[x, y] = new GameObject(tilesInt[x], 0, 0);
+                    line = sr.ReadLine();
+                    String[] tilesString = line.Split(',');
+                    int[] tilesInt = new int[tilesString.Length];
+                    for (int j = 0; j < tilesString.Length; j++) tilesInt[j] = Int32.Parse(tilesString[j]);
+                    for (int x = 0; x < tilesInt.Length; x++)
+                    {
+                        // -2 marks an empty cell, -1 is tile 1 from the tileset chosen above, and any
+                        // other value is a tile from tileset 0.
+                        if(tilesInt[x] == -2) layer.objects[x, y] = null; //nothing
+                        else if (tilesInt[x] == -1) layer.objects[x, y] = new GameObject(1, 0, idx); //special ground
+                        else layer.objects[x, y] = new GameObject(tilesInt[x], 0, 0);
+                    }
                 }
             }
 
@@ -993,18 +996,27 @@ namespace GenericLevelEditor
         }
 
         /// <summary>
-        /// This is a recursive 4-way flood fill of the empty region around the start cell. Every
-        /// filled cell adds a stack frame, so a very large empty area can overflow the stack.
+        /// This is a 4-way flood fill of the empty region around the start cell. The cells still
+        /// to visit wait on a stack of their own, so a very large empty area needs no deep calls.
         /// </summary>
         private void fillLayer(int x, int y, GameObject[,] objects)
-        {            
-            if (x >= 0 && x < sizeX && y >= 0 && y < sizeY && objects[x, y] == null)
+        {
+            Stack<Point> cells = new Stack<Point>();
+            cells.Push(new Point(x, y));
+            while (cells.Count > 0)
             {
-                objects[x, y] = _parent.tileMap.SelectedObject.Clone();
-                fillLayer(x, y + 1, objects);
-                fillLayer(x - 1, y, objects);
-                fillLayer(x, y - 1, objects);
-                fillLayer(x + 1, y, objects);
+                Point p = cells.Pop();
+                x = p.X;
+                y = p.Y;
+                if (x >= 0 && x < sizeX && y >= 0 && y < sizeY && objects[x, y] == null)
+                {
+                    objects[x, y] = _parent.tileMap.SelectedObject.Clone();
+                    // Pushed in reverse, so the cell below is visited first, then left, up, right.
+                    cells.Push(new Point(x + 1, y));
+                    cells.Push(new Point(x, y - 1));
+                    cells.Push(new Point(x - 1, y));
+                    cells.Push(new Point(x, y + 1));
+                }
             }
         }
 
@@ -1034,12 +1046,12 @@ namespace GenericLevelEditor
             }
 
             // Snapping pushes the start down and the end up to tile edges. With a tile size of 32,
-            // start 40 gives round(24/32)·32 = 32 and end 40 gives round(56/32)·32 = 64, so a
-            // single click covers exactly one tile.
-            startX = (int)(Math.Round((double)(startX - (Tilesize / 2)) / Tilesize) * Tilesize);
-            startY = (int)(Math.Round((double)(startY - (Tilesize / 2)) / Tilesize) * Tilesize);
-            endX = (int)(Math.Round((double)(endX + (Tilesize / 2)) / Tilesize) * Tilesize);
-            endY = (int)(Math.Round((double)(endY + (Tilesize / 2)) / Tilesize) * Tilesize);
+            // start 40 gives (40/32)·32 = 32 and end 40 gives (40/32 + 1)·32 = 64, so a single
+            // click covers exactly one tile, also on a tile's first pixel.
+            startX = startX / Tilesize * Tilesize;
+            startY = startY / Tilesize * Tilesize;
+            endX = (endX / Tilesize + 1) * Tilesize;
+            endY = (endY / Tilesize + 1) * Tilesize;
 
             selectionRect = new Rectangle(startX, startY, (endX - startX), (endY - startY));
 

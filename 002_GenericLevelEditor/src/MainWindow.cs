@@ -130,9 +130,9 @@ namespace GenericLevelEditor
             saveLevel();
 
             System.Diagnostics.Process proc = new System.Diagnostics.Process();
-            // The engine path is resolved from the process's current directory, not from the
-            // folder of the editor's executable.
-            proc.StartInfo.FileName = System.Environment.CurrentDirectory + "/levelfx/LevelFXEngine.exe";
+            // The engine lies in levelfx/ beside the editor's executable; the current directory
+            // changes with the file dialogs.
+            proc.StartInfo.FileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "levelfx/LevelFXEngine.exe");
             
             // Both arguments are quoted so that spaces in paths survive. For example, root
             // "D:\Games\", name "Demo" and file "lvl1.lvl" give "D:\Games\Demo.project" "lvl1".

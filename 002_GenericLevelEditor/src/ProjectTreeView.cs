@@ -282,10 +282,19 @@ namespace GenericLevelEditor
             file = SelectedNode.Text;
             DialogResult dr;
             dr = MessageBox.Show("Do you really want to delete the file \"" + file + "\" from the disk?", "Delete file?", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
-            // Only Yes deletes; No and Cancel both leave the file alone.
+            // Only Yes deletes; No and Cancel both leave the file alone. The tree is rebuilt even
+            // after a failed delete.
             if (dr == DialogResult.Yes)
             {
-                File.Delete(dir + file); Reload();
+                try
+                {
+                    File.Delete(dir + file);
+                }
+                catch (Exception)
+                {
+                    MessageBox.Show("Error. Could not delete the selected file.");
+                }
+                Reload();
             }
         }
 

@@ -115,8 +115,8 @@ namespace GenericLevelEditor
 				nameTextBox.Text = sprite.Name;
 				descriptionTextBox.Text = sprite.Description;
 
-				if (sprite.ImageName != null)
-					spriteTextureComboBox.SelectedItem = sprite.ImageName;
+				// A sprite without an image, or with one missing from the folder, shows no texture.
+				spriteTextureComboBox.SelectedIndex = sprite.ImageName == null ? -1 : spriteTextureComboBox.Items.IndexOf(sprite.ImageName);
 
 				// NumericUpDown.Value throws if the number lies outside Minimum and Maximum, so
 				// stored sizes and counts must stay within 0 to 9999.

@@ -179,10 +179,10 @@ namespace GenericLevelEditor {
 
             // Each edge snaps outward to a tile boundary, as in CharacterFrameSelector.
             int grid = Tilesize;
-            tX = (int)(Math.Round((double)(tX - grid / 2) / (double)grid) * grid);
-            tY = (int)(Math.Round((double)(tY - grid / 2) / (double)grid) * grid);
-            tR = (int)(Math.Round((double)(tR + grid / 2) / (double)grid) * grid);
-            tB = (int)(Math.Round((double)(tB + grid / 2) / (double)grid) * grid);
+            tX = tX / grid * grid;
+            tY = tY / grid * grid;
+            tR = (tR / grid + 1) * grid;
+            tB = (tB / grid + 1) * grid;
 
             SelectionRect = new Rectangle(tX, tY, tR - tX, tB - tY);
             MultipleSelected = SelectionRect.Width / grid > 1 || SelectionRect.Height / grid > 1;

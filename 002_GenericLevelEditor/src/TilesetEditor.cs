@@ -158,7 +158,8 @@ namespace GenericLevelEditor
 
 		private void onTouchComboBox_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			if (tileMap.SelectedObject != null)
+			// A tile with an unknown touch event leaves the combo without a selection.
+			if (tileMap.SelectedObject != null && onTouchComboBox.SelectedItem != null)
 			{
 				TouchEvent selectedItem = (TouchEvent)onTouchComboBox.SelectedItem;
 				tileMap.SelectedObject.OnTouch = selectedItem.Index;
@@ -210,19 +211,20 @@ namespace GenericLevelEditor
 
 			if ((tiles.Length > 0) || (tEvents.Length > 0))
 			{
-				string[] splitTiles = tiles.Split(';');
-				int[] tilesArr = new int[splitTiles.Length];
-				for (int i = 0; i < splitTiles.Length; i++)
-					tilesArr[i] = Int32.Parse(splitTiles[i]);
-
-				string[] splitTEvents = tEvents.Split(';');
-				int[] tEventsArr = new int[splitTEvents.Length];
-				for (int i = 0; i < splitTEvents.Length; i++)
-					tEventsArr[i] = Int32.Parse(splitTEvents[i]);
-
-				Point p = tileMap.getSelectedObjectPosition();
 				try
 				{
+					// An empty box, a trailing ';' or text that is no number shows a message.
+					string[] splitTiles = tiles.Split(';');
+					int[] tilesArr = new int[splitTiles.Length];
+					for (int i = 0; i < splitTiles.Length; i++)
+						tilesArr[i] = Int32.Parse(splitTiles[i]);
+
+					string[] splitTEvents = tEvents.Split(';');
+					int[] tEventsArr = new int[splitTEvents.Length];
+					for (int i = 0; i < splitTEvents.Length; i++)
+						tEventsArr[i] = Int32.Parse(splitTEvents[i]);
+
+					Point p = tileMap.getSelectedObjectPosition();
 					ActionObject ao = new ActionObject(tilesArr, tEventsArr, ((Tileset)tilesetsComboBox.SelectedItem).Index);
 					ao.Index = tileMap.getIndexByPoint(p);
 					tileMap.Objects[p.X, p.Y] = ao;
@@ -230,6 +232,10 @@ namespace GenericLevelEditor
 				catch (IndexOutOfRangeException)
 				{
 					MessageBox.Show("Invalid Tile selected!");
+				}
+				catch (FormatException)
+				{
+					MessageBox.Show("Please enter the tiles and touch events as numbers separated by ';'!");
 				}
 			}
 			else

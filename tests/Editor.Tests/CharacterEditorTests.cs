@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;
 using GenericLevelEditor;
@@ -46,6 +47,33 @@ namespace Editor.Tests
                 Assert.Equal("1", run.Attributes["rowcount"].Value);
                 Assert.Equal("0,65", character.SelectSingleNode("physics/property[@name='MAX_JUMP_TIME']/@value").Value);
                 Assert.Equal(5, character.SelectNodes("animations/animation").Count);
+            }
+        }
+
+        [Fact]
+        public void FrameSelectorTakesTheClickedFrameAndIgnoresPressesPastTheSheet()
+        {
+            using (MainWindow window = EditorTestProject.Open())
+            {
+                CharacterEditor editor = EditHeroRunAndJumpTime(window);
+                Control selector = editor.Controls.Find("frameSelector", true)[0];
+                // the first pixel of the third frame in the third row
+                UserInput.Mouse(selector, "OnMouseDown", 160, 256);
+                UserInput.Mouse(selector, "OnMouseUp", 160, 256);
+                Rectangle frame = new Rectangle(160, 256, 80, 128);
+                Assert.Equal(frame, ((CharacterFrameSelector)selector).SelectionRect);
+
+                // the sheet is 320 wide: a press right of it, alone or dragged into the sheet
+                UserInput.Mouse(selector, "OnMouseDown", 330, 10);
+                UserInput.Mouse(selector, "OnMouseUp", 330, 10);
+                UserInput.Mouse(selector, "OnMouseDown", 330, 10);
+                UserInput.Mouse(selector, "OnMouseMove", 100, 150);
+                UserInput.Mouse(selector, "OnMouseUp", 100, 150);
+                Assert.Equal(frame, ((CharacterFrameSelector)selector).SelectionRect);
+
+                UserInput.Press(editor, "okButton");
+                Animation run = window.Project.Character.Animations["run"];
+                Assert.Equal(new[] { 2, 2, 1, 1 }, new[] { run.startFrame, run.rowIndex, run.frameCount, run.rowCount });
             }
         }
 

@@ -1,5 +1,9 @@
+using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using System.Xml;
 using GenericLevelEditor;
 using Xunit;
@@ -20,6 +24,31 @@ namespace Editor.Tests
                 Assert.Equal(2, window.spriteListView.Items.Count);
                 Assert.Null(window.level);
             }
+        }
+
+        [Fact]
+        public void FileDeletedInTheTreeIsGoneAndAFailedDeleteIsReported()
+        {
+            using (MainWindow window = EditorTestProject.Open())
+            {
+                string sprites = window.Project.PathRoot + window.Project.PathSpriteGFX;
+                Func<TreeNode> spritesNode = () => window.projectTreeView.Nodes[0].Nodes[1].Nodes.Cast<TreeNode>().FirstOrDefault(n => n.Text == "Sprites");
+                Assert.Equal(new[] { "Do you really want to delete the file \"walker.png\" from the disk?" }, DeleteFromTree(window, spritesNode().Nodes.Cast<TreeNode>().First(n => n.Text == "walker.png")));
+                Assert.False(File.Exists(sprites + "walker.png"));
+                Assert.Equal("flyer.png", spritesNode().Nodes.Cast<TreeNode>().Single().Text);
+
+                // a folder has taken the file's name since the tree was read
+                File.Delete(sprites + "flyer.png");
+                Directory.CreateDirectory(sprites + "flyer.png");
+                Assert.Equal("Error. Could not delete the selected file.", DeleteFromTree(window, spritesNode().Nodes[0])[1]);
+                Assert.Empty(spritesNode().Nodes);
+            }
+        }
+
+        private static List<string> DeleteFromTree(MainWindow window, TreeNode node)
+        {
+            window.projectTreeView.SelectedNode = node;
+            return UserInput.AnswerMessages(() => node.ContextMenuStrip.Items[0].PerformClick(), "Yes", "OK");
         }
 
         [Fact]
@@ -58,6 +87,47 @@ namespace Editor.Tests
                 Assert.Equal("30", doc.SelectSingleNode("level/goal/@xpos").Value);
                 Assert.Equal("9", doc.SelectSingleNode("level/goal/@ypos").Value);
             }
+        }
+
+        [Fact]
+        public void SelectedTilesAreDraggedTogetherAndStopAtTheEdge()
+        {
+            using (MainWindow window = EditorTestProject.Open())
+            {
+                TestLevel level = new TestLevel();
+                level.init(6, 4, window);
+                window.level = level;
+                GameObject[,] cells = level.layers[0].objects;
+                cells[0, 1] = new GameObject(1, 0, 0);
+                cells[1, 1] = new GameObject(2, 0, 0);
+                window.selectedTool = Tool.SELECTOR;
+
+                // a press on a tile's first pixel selects that tile alone
+                level.Press(64, 74);
+                Assert.True(cells[1, 1].Selected);
+                Assert.False(cells[0, 1].Selected);
+
+                UserInput.Mouse(level, "OnMouseDown", 10, 74);
+                UserInput.Mouse(level, "OnMouseMove", 100, 80);
+                UserInput.Mouse(level, "OnMouseUp", 100, 80);
+                // one tile to the left: the first tile cannot go, so neither does
+                Drag(level, 74, 10);
+                Assert.Equal(1, cells[0, 1].Tile);
+                Assert.Equal(2, cells[1, 1].Tile);
+                Drag(level, 10, 74);
+                Assert.Null(cells[0, 1]);
+                Assert.Equal(1, cells[1, 1].Tile);
+                Assert.Equal(2, cells[2, 1].Tile);
+            }
+        }
+
+        /// <summary>Hovers over a selected tile in row 1, then drags it to another column.</summary>
+        private static void Drag(Level level, int fromX, int toX)
+        {
+            UserInput.Mouse(level, "OnMouseMove", fromX, 74);
+            UserInput.Mouse(level, "OnMouseDown", fromX, 74);
+            UserInput.Mouse(level, "OnMouseMove", toX, 74);
+            UserInput.Mouse(level, "OnMouseUp", toX, 74);
         }
 
         private static int Blocks(Level level)
@@ -100,6 +170,14 @@ namespace Editor.Tests
                 foreach (GameObject o in level.layers[1].objects)
                     Assert.Equal(2, o.Tile);
                 Assert.Null(level.layers[0].objects[3, 3]);
+
+                // a large empty level fills without a call per cell
+                TestLevel large = new TestLevel();
+                large.init(1000, 1000, window);
+                window.level = large;
+                large.Press(10, 10);
+                Assert.Equal(2, large.layers[1].objects[999, 999].Tile);
+                window.level = level;
 
                 window.selectedTool = Tool.BRUSH;
                 window.startPointEditing = true;

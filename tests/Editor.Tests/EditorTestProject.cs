@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using GenericLevelEditor;
 using Xunit;
@@ -66,6 +69,30 @@ namespace Editor.Tests
         {
             Fill(form, controlValues);
             Press(form, "okButton");
+        }
+
+        /// <summary>Runs an action, answers the message boxes it shows with the named buttons in turn (the last one for any more) and returns their texts.</summary>
+        public static List<string> AnswerMessages(Action action, params string[] buttons)
+        {
+            List<string> texts = new List<string>();
+            List<Form> answered = new List<Form>();
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += delegate
+                {
+                    // Mono's message box is a form that keeps its text in msgbox_text
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && !answered.Contains(f)).ToList())
+                    {
+                        answered.Add(box);
+                        texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
+                        string button = buttons[Math.Min(texts.Count, buttons.Length) - 1];
+                        box.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == button).PerformClick();
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return texts;
         }
     }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml;
@@ -147,6 +148,33 @@ namespace Editor.Tests
                 loaded.Load("Empty.project");
                 Assert.Equal(32, loaded.Tilesize);
                 Assert.Equal("time", loaded.LevelProperties[0].Name);
+            }
+        }
+
+        [Fact]
+        public void GamePropertiesAnswerMissingChoicesAndBadTileLists()
+        {
+            using (MainWindow window = EditorTestProject.Open())
+            {
+                window.Project.TouchEvents.Add(new TouchEvent(1, "Passable"));
+                GameProfileDialog dialog = new GameProfileDialog(window);
+                TabControl tabs = (TabControl)dialog.Controls.Find("tabControl1", true)[0];
+                UserInput.Fill(dialog, "propertyNameTextBox", "speed");
+                tabs.SelectedIndex = 2;
+                Assert.Equal(new[] { "No sprite selected!" }, UserInput.AnswerMessages(() => UserInput.Press(dialog, "addPropertyButton"), "OK"));
+
+                // Ground's second tile, with one list left empty
+                tabs.SelectedIndex = 1;
+                ((TileMap)dialog.Controls.Find("tileMap", true)[0]).SelectionRect = new Rectangle(64, 0, 64, 64);
+                UserInput.Fill(dialog, "tilesTextBox", "0;1");
+                Assert.Equal(new[] { "Please enter the tiles and touch events as numbers separated by ';'!" },
+                    UserInput.AnswerMessages(() => UserInput.Press(dialog, "updateTileProperties"), "OK"));
+                Assert.IsNotType<ActionObject>(window.Project.Tilesets[0].Objects[1, 0]);
+
+                // both lists empty and no touch event chosen: the first one is taken
+                UserInput.Fill(dialog, "tilesTextBox", "");
+                UserInput.Press(dialog, "updateTileProperties");
+                Assert.Equal(1, window.Project.Tilesets[0].Objects[1, 0].OnTouch);
             }
         }
     }

@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using GenericLevelEditor;
 using Xunit;
@@ -75,13 +76,19 @@ namespace Editor.Tests
                 Click(level, 3, 7);
                 level.saveLevel(project.PathRoot + project.PathLevels + level.FileName);
 
-                // started as MainWindow.PlayLevel starts it
-                string errorLog = Path.Combine(Environment.CurrentDirectory, "errorlog.log");
-                File.Delete(errorLog);
-                Process proc = new Process();
-                proc.StartInfo.FileName = Environment.CurrentDirectory + "/levelfx/LevelFXEngine.exe";
-                proc.StartInfo.Arguments = "\"" + project.PathRoot + project.Name + ".project\" \"" + Path.GetFileNameWithoutExtension(level.FileName) + "\"";
-                proc.Start();
+                // Play Level, after a file dialog has left the current directory in the project
+                string errorLog = project.PathRoot + "errorlog.log";
+                string current = Environment.CurrentDirectory;
+                Environment.CurrentDirectory = project.PathRoot;
+                try
+                {
+                    window.PlayLevel();
+                }
+                finally
+                {
+                    Environment.CurrentDirectory = current;
+                }
+                Process proc = Process.GetProcesses().Single(p => p.ProcessName.StartsWith("LevelFXEngine"));
                 Assert.True(proc.WaitForExit(60000));
                 Assert.Equal(0, proc.ExitCode);
                 Assert.False(File.Exists(errorLog), File.Exists(errorLog) ? File.ReadAllText(errorLog) : "");

@@ -37,6 +37,26 @@ namespace Editor.Tests
         }
 
         [Fact]
+        public void SpriteEditorSavesEachSpriteWithItsOwnTexture()
+        {
+            using (MainWindow window = EditorTestProject.Open())
+            using (SpriteEditor editor = new SpriteEditor(window))
+            {
+                // a sprite made in Game Properties has no image
+                GameSprite ghost = new GameSprite("Ghost");
+                window.Project.Sprites.Add(ghost);
+                editor.updateAllViews();
+                editor.Show();
+                editor.SetSelectedSprite(window.Project.Sprites[0]);
+                editor.SetSelectedSprite(ghost);
+                Assert.Null(((ComboBox)editor.Controls.Find("spriteTextureComboBox", true)[0]).SelectedItem);
+                UserInput.Press(editor, "saveButton");
+                Assert.NotEqual("walker.png", ghost.ImageName);
+                Assert.Equal("walker.png", window.Project.Sprites[0].ImageName);
+            }
+        }
+
+        [Fact]
         public void PlacedSpritePropertyIsSetAndKeptByTheLevel()
         {
             using (MainWindow window = EditorTestProject.Open())

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Windows.Forms;
 using System.Xml;
 using GenericLevelEditor;
 using Xunit;
@@ -58,6 +59,34 @@ namespace Editor.Tests
         }
 
         [Fact]
+        public void ClickedTileShowsItsTouchEventOrNoneForAnUnknownOne()
+        {
+            using (MainWindow window = EditorTestProject.Open())
+            {
+                window.Project.TouchEvents.Add(new TouchEvent(0, "Solid"));
+                using (TilesetEditor editor = new TilesetEditor(window))
+                {
+                    UserInput.Fill(editor);
+                    editor.tileMap.Tileset = window.Project.Tilesets[0];
+                    ComboBox touch = (ComboBox)editor.Controls.Find("onTouchComboBox", true)[0];
+                    Click(editor.tileMap, 10);
+                    Assert.Same(window.Project.TouchEvents[0], touch.SelectedItem);
+                    // Ground's fourth tile touches with 6, an event the project does not list
+                    Click(editor.tileMap, 3 * 64 + 10);
+                    Assert.Null(touch.SelectedItem);
+                    Assert.Equal(6, window.Project.Tilesets[0].Objects[3, 0].OnTouch);
+                }
+            }
+        }
+
+        private static void Click(Control map, int x)
+        {
+            UserInput.Mouse(map, "OnMouseDown", x, 10);
+            UserInput.Mouse(map, "OnMouseUp", x, 10);
+            UserInput.Mouse(map, "OnMouseClick", x, 10);
+        }
+
+        [Fact]
         public void ActionTileSetInTheEditorSurvivesSaveAndLoad()
         {
             using (MainWindow window = EditorTestProject.Open())
@@ -66,6 +95,11 @@ namespace Editor.Tests
                 UserInput.Fill(editor);
                 editor.tileMap.Tileset = window.Project.Tilesets[0];
                 editor.tileMap.SelectionRect = new Rectangle(64, 0, 64, 64);
+                // one list left empty is answered with a message
+                UserInput.Fill(editor, "tilesTextBox", "0;1", "touchEventsTextBox", "");
+                Assert.Equal(new[] { "Please enter the tiles and touch events as numbers separated by ';'!" },
+                    UserInput.AnswerMessages(() => UserInput.Press(editor, "updateTileProperties"), "OK"));
+                Assert.IsNotType<ActionObject>(window.Project.Tilesets[0].Objects[1, 0]);
                 UserInput.Fill(editor, "tilesTextBox", "0;1", "touchEventsTextBox", "0;1");
                 UserInput.Press(editor, "updateTileProperties");
                 UserInput.Press(editor, "okButton");
