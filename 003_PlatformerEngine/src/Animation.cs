@@ -149,8 +149,8 @@ namespace PlatformerEngine
 				{
 					currentFrame--;
 					// In reverse the counter runs below startFrame; with startFrame 5, frameCount
-					// 3 and rowCount 1 it resets once it reaches 3.
-					if (currentFrame <= startFrame - (frameCount * rowCount - 1))
+					// 3 and rowCount 1 frames 5 to 3 play, and it resets once it passes 3.
+					if (currentFrame < startFrame - (frameCount * rowCount - 1))
 					{
 						currentFrame = startFrame;
 						repeated = true;

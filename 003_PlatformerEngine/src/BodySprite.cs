@@ -113,8 +113,8 @@ namespace PlatformerEngine
                 if (SubPart != null)
                 {
                     float subRot = sprite.velocity.X > 0 ? -SubPart.rotation : SubPart.rotation;
-                    // Sub-part is drawn with the parent's origin, not its own.
-                    spriteBatch.Draw(sprite.texture, sprite.position + SubPart.position + (sprite.velocity.X > 0 ? new Vector2(SubPart.flipOffset, 0) : Vector2.Zero), SubPart.sourceRect, Color.White, subRot, origin, 1, effect, 0);
+                    // Sub-part is drawn about its own origin.
+                    spriteBatch.Draw(sprite.texture, sprite.position + SubPart.position + (sprite.velocity.X > 0 ? new Vector2(SubPart.flipOffset, 0) : Vector2.Zero), SubPart.sourceRect, Color.White, subRot, SubPart.origin, 1, effect, 0);
                 }
             }
         }

@@ -55,8 +55,8 @@ namespace PlatformerEngine
         {
             XmlDocument doc = new XmlDocument();
             // Path is built from the ID; a missing file throws when the cutscene is constructed.
-            var stream = TitleContainer.OpenStream("Content/Levels/" + cutsceneID + ".cts");
-            doc.Load(stream);
+            using (var stream = TitleContainer.OpenStream("Content/Levels/" + cutsceneID + ".cts"))
+                doc.Load(stream);
 
             events = new List<CutsceneEvent>();
             // Every child of the first document node becomes an event, in document order; unknown

@@ -636,14 +636,15 @@ namespace PlatformerEngine
                         }
                         if (sprite is ICollectable)
                         {
+                            // RemoveAt(i--) keeps the loop on the sprite that moves into this slot.
                             if (((ICollectable)sprite).Collected)
-                                sprites.Remove(sprite);
+                                sprites.RemoveAt(i--);
                         }
 
                         if (sprite is Bullet)
                         {
                             if (((Bullet)sprite).Dead)
-                                sprites.Remove(sprite);
+                                sprites.RemoveAt(i--);
                         }
                     }
                     else
@@ -651,7 +652,7 @@ namespace PlatformerEngine
                         // A bullet that leaves the screen is removed, while other sprites off
                         // screen stay but are not updated.
                         if (sprite is Bullet)
-                            sprites.Remove(sprite);
+                            sprites.RemoveAt(i--);
                     }
                 }
                 for(int i=0;i<gfxEffects.Count;i++)
@@ -659,7 +660,7 @@ namespace PlatformerEngine
                     GFXEffect effect = gfxEffects[i];
                     effect.Update(gameTime);
                     if (effect.Done)
-                        gfxEffects.Remove(effect);
+                        gfxEffects.RemoveAt(i--);
                 }
 
                 foreach (KeyValuePair<String, ParticleEngine.ParticleEngine> kvp in particleEngines)

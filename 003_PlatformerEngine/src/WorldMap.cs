@@ -178,7 +178,8 @@ namespace PlatformerEngine
                 this.levelInfo = levelInfo;
                 this.UnblockActions = unblocksActions;
                 this.UnlockedLevels = unlockedLevels;
-                this.Unlocked = true;
+                // Levels start locked; finishing a level unlocks the ones it names.
+                this.Unlocked = false;
 
                 this.levelObjectAnimation = new Animation(map.SpriteTextures["level_object"], 1, 0, 64, 64);
                 this.flagAnimation = new Animation(map.SpriteTextures["level_flag"], 4, 0, 128, 128);
@@ -413,6 +414,9 @@ namespace PlatformerEngine
                                 position = new Vector2(position.X, position.Y + intersection.Y);
                             else
                                 position = new Vector2(position.X + intersection.X, position.Y);
+
+                            // Die weiteren Wände werden mit den berichtigten Bounds geprüft
+                            bounds = Rect;
                         }
                     }
                 }
@@ -490,8 +494,8 @@ namespace PlatformerEngine
             LevelObjects = new Dictionary<string, LevelObject>();
 
             XmlDocument xml = new XmlDocument();
-            Stream contentStream = TitleContainer.OpenStream("Content/WorldMaps/" + worldId + ".lvl");
-            xml.Load(contentStream);
+            using (Stream contentStream = TitleContainer.OpenStream("Content/WorldMaps/" + worldId + ".lvl"))
+                xml.Load(contentStream);
 
             sizeX = Int32.Parse(xml.GetElementsByTagName("size_x")[0].InnerText);
             sizeY = Int32.Parse(xml.GetElementsByTagName("size_y")[0].InnerText);
@@ -560,9 +564,9 @@ namespace PlatformerEngine
             {
                 for (int j = 0; j < sizeY; j++)
                 {
-                    // Each character is read as one digit. A non-digit gives -1, which
-                    // HandleCollisions treats as walkable.
-                    terrainValues[i, j] = (int)Char.GetNumericValue(terrainString[i * sizeX + j]);
+                    // Each character is read as one digit, sizeY of them per column. A non-digit
+                    // gives -1, which HandleCollisions treats as walkable.
+                    terrainValues[i, j] = (int)Char.GetNumericValue(terrainString[i * sizeY + j]);
                 }
             }
 

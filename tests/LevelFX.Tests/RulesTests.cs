@@ -1,7 +1,9 @@
 using System;
 using LevelFXEngine;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
 using PlatformerEngine;
+using PlatformerEngine.ParticleEngine;
 using Xunit;
 
 namespace LevelFX.Tests
@@ -122,6 +124,37 @@ namespace LevelFX.Tests
             Step(1);
             Assert.True(player.Dead);
             Assert.True(level.levelCanceling);
+        }
+
+        [Fact]
+        public void ParticleFromASheetIsDrawnCentredOnItsPosition()
+        {
+            GraphicsDevice device = game.GraphicsDevice;
+            // four 8 x 8 frames side by side, the second one white
+            Texture2D sheet = new Texture2D(device, 32, 8);
+            Color[] pixels = new Color[32 * 8];
+            for (int i = 0; i < pixels.Length; i++)
+                pixels[i] = i % 32 / 8 == 1 ? Color.White : Color.Transparent;
+            sheet.SetData(pixels);
+
+            using (RenderTarget2D target = new RenderTarget2D(device, 64, 64))
+            using (SpriteBatch batch = new SpriteBatch(device))
+            {
+                device.SetRenderTarget(target);
+                device.Clear(Color.Transparent);
+                batch.Begin();
+                new Particle(sheet, new Vector2(32, 32), new Rectangle(8, 0, 8, 8), Vector2.Zero, 0, 0, Color.White, 1, 10, false).Draw(batch);
+                batch.End();
+                device.SetRenderTarget(null);
+
+                Color[] drawn = new Color[64 * 64];
+                target.GetData(drawn);
+                // the frame covers 28 to 35 on both axes
+                Assert.Equal(Color.White, drawn[28 * 64 + 28]);
+                Assert.Equal(Color.White, drawn[35 * 64 + 35]);
+                Assert.Equal(Color.Transparent, drawn[28 * 64 + 27]);
+                Assert.Equal(Color.Transparent, drawn[28 * 64 + 36]);
+            }
         }
 
         [Fact]

@@ -52,7 +52,8 @@ namespace PlatformerEngine.ParticleEngine
 
         public void Draw(SpriteBatch spriteBatch)
         {
-            Vector2 origin = new Vector2(Texture.Width / 2, Texture.Height / 2);
+            // The origin lies in the drawn frame, so the particle is centred on its position.
+            Vector2 origin = new Vector2(SourceRect.Width / 2, SourceRect.Height / 2);
             // Fading scales the colour linearly with remaining life; at TTL 25 of 50 it draws at
             // half strength, and at 0 it is invisible.
             Color color = Fade ? Color * ((float) TTL/(float) startTime) : Color;
