@@ -242,7 +242,8 @@ namespace LevelFXEngine
 
             // Loading tileset
             
-            while ((line = reader.ReadLine()) != "#TILESETS") ;
+            // The end of the file also stops the search, and the section below then fails.
+            while ((line = reader.ReadLine()) != null && line != "#TILESETS") ;
             // Each tileset takes two lines, a semicolon-separated record followed by one skipped
             // line; the section ends at the next line starting with '#'.
             while ((line = reader.ReadLine())[0] != '#')
@@ -256,7 +257,7 @@ namespace LevelFXEngine
 
 
             // Loading Sprites
-            while ((line = reader.ReadLine()) != "#SPRITES") ;
+            while ((line = reader.ReadLine()) != null && line != "#SPRITES") ;
             line = reader.ReadLine();
             while(line!=null)
             {
