@@ -41,9 +41,9 @@ namespace GenericLevelEditor
 
         private void updateBoxes()
         {
-            // Assigning an item not in the list leaves the selection unchanged, so a file missing
-            // from the folder shows no image name.
-            backgroundImageComboBox.SelectedItem = layer.BackgroundName;
+            // A layer without an image, or with a file missing from the folder, shows no image
+            // name, so Save does not give it the previous layer's image.
+            backgroundImageComboBox.SelectedIndex = layer.BackgroundName == null ? -1 : backgroundImageComboBox.Items.IndexOf(layer.BackgroundName);
             updateImageBox();
             offsetXBox.Value = layer.OffsetX;
             offsetYBox.Value = layer.OffsetY;
@@ -58,15 +58,19 @@ namespace GenericLevelEditor
         
         private void updateImageBox()
         {
+            // Each preview is a new copy, so the previous one is released.
+            if (backgroundPictureBox.Image != null)
+                backgroundPictureBox.Image.Dispose();
             if (layer.BackgroundImagePath != null)
             {
                 try
                 {
-                    // Any load or resize failure is ignored and the previous preview image stays
-                    // shown.
-                    backgroundPictureBox.Image = ImageUtils.ResizeImage(Image.FromFile(layer.BackgroundImagePath), new Size(this.backgroundPictureBox.Width, this.backgroundPictureBox.Height));
+                    // The file is closed once the preview is made. A load or resize failure
+                    // leaves the preview empty.
+                    using (Image image = Image.FromFile(layer.BackgroundImagePath))
+                        backgroundPictureBox.Image = ImageUtils.ResizeImage(image, new Size(this.backgroundPictureBox.Width, this.backgroundPictureBox.Height));
                 }
-                catch (Exception) { }
+                catch (Exception) { backgroundPictureBox.Image = null; }
             }
             else
             {

@@ -267,7 +267,8 @@ namespace GenericLevelEditor {
             if (_parent != null && character != null) {
                 gfx.DrawImage(characterTexture, 0, 0, characterTexture.Width * Zoom, characterTexture.Height * Zoom);
                 gfx.FillRectangle(selectionBrush, SelectionRect);
-                gfx.DrawRectangle(new Pen(Color.Blue), SelectionRect);
+                using (Pen pen = new Pen(Color.Blue))
+                    gfx.DrawRectangle(pen, SelectionRect);
 
                 if (ShowGrid) {
                     Pen gridPen = new Pen(Color.Gray, 1f);
@@ -279,6 +280,7 @@ namespace GenericLevelEditor {
                     for (int y = 0; y < framesY; y++) {
                         gfx.DrawLine(gridPen, 0, y * FrameHeight, framesX*FrameWidth, y*FrameHeight);
                     }
+                    gridPen.Dispose();
                 }
             }
         }

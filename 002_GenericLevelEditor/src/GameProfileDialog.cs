@@ -34,9 +34,11 @@ namespace GenericLevelEditor {
         }
 
         private void browseTilesetImageButton_Click(object sender, EventArgs e) {
-            OpenFileDialog dialog = new OpenFileDialog();
-            dialog.ShowDialog();
-            tilesetImageTextBox.Text = dialog.FileName;
+            // A cancelled dialog keeps the path that was there.
+            using(OpenFileDialog dialog = new OpenFileDialog()) {
+                if(dialog.ShowDialog() == DialogResult.OK)
+                    tilesetImageTextBox.Text = dialog.FileName;
+            }
         }
 
         private void addSpriteButton_Click(object sender, EventArgs e) {    
@@ -52,11 +54,12 @@ namespace GenericLevelEditor {
         }
 
         private void browseSpriteTextureButton_Click(object sender, EventArgs e) {
-            OpenFileDialog dialog = new OpenFileDialog();
-            dialog.ShowDialog();
-            // SafeFileName holds only the file name with no directory, unlike the tileset browse,
-            // which keeps the full FileName.
-            spriteTextureTextBox.Text = dialog.SafeFileName;
+            using(OpenFileDialog dialog = new OpenFileDialog()) {
+                // SafeFileName holds only the file name with no directory, unlike the tileset
+                // browse, which keeps the full FileName. A cancelled dialog keeps the texture.
+                if(dialog.ShowDialog() == DialogResult.OK)
+                    spriteTextureTextBox.Text = dialog.SafeFileName;
+            }
         }
 
         private void updateSpriteProperties() {
@@ -121,8 +124,9 @@ namespace GenericLevelEditor {
                 return;
             }
             project.LevelProperties.Add(new LevelProperty(levelPropertyNameTextBox.Text));
-            levelPropertyNameTextBox.Text = "";
+            // Cleared after the refresh, which leaves the last property's name in the box.
             updateLevelProperties();
+            levelPropertyNameTextBox.Text = "";
         }
 
         private void deleteLevelPropertyButton_Click(object sender, EventArgs e) {

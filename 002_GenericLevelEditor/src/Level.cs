@@ -1334,13 +1334,15 @@ namespace GenericLevelEditor
                             if (obj.Selected)
                             {
                                 gr.FillRectangle(selectionBrush, new Rectangle(x * Tilesize, y * Tilesize, Tilesize, Tilesize));
-                                gr.DrawRectangle(new Pen(Color.Blue, 2), new Rectangle(x * Tilesize, y * Tilesize, Tilesize, Tilesize));
+                                using (Pen pen = new Pen(Color.Blue, 2))
+                                    gr.DrawRectangle(pen, new Rectangle(x * Tilesize, y * Tilesize, Tilesize, Tilesize));
                             }
                             if(ShowLayerColor)
                             {
                                 // The tint is drawn per layer, so stacked layers blend their
                                 // colours.
-                                gr.FillRectangle(new SolidBrush(layerColors[l]), new Rectangle(x * Tilesize, y * Tilesize, Tilesize, Tilesize));
+                                using (SolidBrush tint = new SolidBrush(layerColors[l]))
+                                    gr.FillRectangle(tint, new Rectangle(x * Tilesize, y * Tilesize, Tilesize, Tilesize));
                             }
                         }
                     }
@@ -1417,7 +1419,8 @@ namespace GenericLevelEditor
                 if (sprite.Selected)
                 {
                     gr.FillRectangle(selectionBrush, new Rectangle(sprite.PositionX * Tilesize, sprite.PositionY * Tilesize, xtile, ytile));
-                    gr.DrawRectangle(new Pen(Color.Blue, 2), new Rectangle(sprite.PositionX * Tilesize, sprite.PositionY * Tilesize, xtile, ytile));
+                    using (Pen pen = new Pen(Color.Blue, 2))
+                        gr.DrawRectangle(pen, new Rectangle(sprite.PositionX * Tilesize, sprite.PositionY * Tilesize, xtile, ytile));
                 }
             }
 
@@ -1443,7 +1446,8 @@ namespace GenericLevelEditor
 
             //Draw drag-select rectangle
             gr.FillRectangle(selectionBrush, selectionRect);
-            gr.DrawRectangle(new Pen(Color.Blue), selectionRect);
+            using (Pen pen = new Pen(Color.Blue))
+                gr.DrawRectangle(pen, selectionRect);
 
             //Draw Start Entry Point
             if(_parent.startPointEditing)
@@ -1452,7 +1456,8 @@ namespace GenericLevelEditor
                 gr.DrawImage(GenericLevelEditor.Properties.Resources.goal_icon, goalPoint.X * Tilesize, goalPoint.Y * Tilesize, Tilesize, Tilesize);
 
             if(_parent.setPathCorners)
-                for (int i = 0; i < pathCorners.Count; i++) gr.DrawString("" + i, new Font("Arial", 30), Brushes.Red, new Point(pathCorners[i].X * Tilesize, pathCorners[i].Y * Tilesize));
+                using (Font font = new Font("Arial", 30))
+                    for (int i = 0; i < pathCorners.Count; i++) gr.DrawString("" + i, font, Brushes.Red, new Point(pathCorners[i].X * Tilesize, pathCorners[i].Y * Tilesize));
         }
     }
 }

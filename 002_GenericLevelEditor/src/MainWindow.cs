@@ -125,9 +125,9 @@ namespace GenericLevelEditor
 
         public void PlayLevel()
         {
-            // The level is saved first so the engine loads the current edits. The result of the
-            // save is not checked.
-            saveLevel();
+            // The level is saved first so the engine loads the current edits. A cancelled Save
+            // As plays nothing.
+            if (!saveLevel()) return;
 
             System.Diagnostics.Process proc = new System.Diagnostics.Process();
             // The engine lies in levelfx/ beside the editor's executable; the current directory
@@ -234,13 +234,16 @@ namespace GenericLevelEditor
         }
 
         /// <summary>
-        /// Rebuilds the sprite list from project.Sprites. A new ImageList is created on each call.
+        /// Rebuilds the sprite list from project.Sprites. A new ImageList is created on each call,
+        /// and the one it replaces is released.
         /// </summary>
         public void updateSpritesListBox()
         {
             ImageList imageList = new ImageList();
             imageList.ImageSize = new Size(50, 50);
+            ImageList oldList = spriteListView.LargeImageList;
             spriteListView.LargeImageList = imageList;
+            if (oldList != null) oldList.Dispose();
             spriteListView.Items.Clear();
 
             for (int i = 0; i < project.Sprites.Count; i++)
@@ -496,12 +499,13 @@ namespace GenericLevelEditor
         }
 
         /// <summary>
-        /// The four selectLayer methods share one rule. The clicked menu item checks itself through
-        /// CheckOnClick, so each method clears only the other three menu items. selectedLayer holds
-        /// 0 to 3 and indexes level.layers and layerColors.
+        /// The four selectLayer methods share one rule. Each checks its own menu item, also when
+        /// the layer is chosen with a button or key, and clears the other three. selectedLayer
+        /// holds 0 to 3 and indexes level.layers and layerColors.
         /// </summary>
         private void selectLayer1()
         {
+            foreground1ToolStripMenuItem.Checked = true;
             foregroundLayer2ToolStripMenuItem.Checked = false;
             backgroundTiled1ToolStripMenuItem.Checked = false;
             backgroundTiled2ToolStripMenuItem.Checked = false;
@@ -517,6 +521,7 @@ namespace GenericLevelEditor
 
         private void selectLayer2()
         {
+            foregroundLayer2ToolStripMenuItem.Checked = true;
             foreground1ToolStripMenuItem.Checked = false;
             backgroundTiled1ToolStripMenuItem.Checked = false;
             backgroundTiled2ToolStripMenuItem.Checked = false;
@@ -532,6 +537,7 @@ namespace GenericLevelEditor
 
         private void selectLayer3()
         {
+            backgroundTiled1ToolStripMenuItem.Checked = true;
             foreground1ToolStripMenuItem.Checked = false;
             foregroundLayer2ToolStripMenuItem.Checked = false;
             backgroundTiled2ToolStripMenuItem.Checked = false;
@@ -547,6 +553,7 @@ namespace GenericLevelEditor
 
         private void selectLayer4()
         {
+            backgroundTiled2ToolStripMenuItem.Checked = true;
             foreground1ToolStripMenuItem.Checked = false;
             foregroundLayer2ToolStripMenuItem.Checked = false;
             backgroundTiled1ToolStripMenuItem.Checked = false;

@@ -188,7 +188,9 @@ namespace GenericLevelEditor
                 bool overwriteFile = false;
                 foreach (TreeNode n in node.Nodes)
                 {
-                    if (n.Text == newFileNameSafe)
+                    // Names differing only in case are the same file where the file system
+                    // ignores case.
+                    if (String.Equals(n.Text, newFileNameSafe, StringComparison.OrdinalIgnoreCase))
                         overwriteFile = true;
                 }
                 if (overwriteFile)

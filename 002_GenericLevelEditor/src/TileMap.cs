@@ -238,10 +238,12 @@ namespace GenericLevelEditor {
                 for (int y = 0; y <= Objects.GetLength(1); y++) {
                     gfx.DrawLine(gridPen, 0, y * Tilesize, width, y * Tilesize);
                 }
+                gridPen.Dispose();
             }
 
             gfx.FillRectangle(selectionBrush, SelectionRect);
-            gfx.DrawRectangle(new Pen(Color.Blue), SelectionRect);
+            using (Pen pen = new Pen(Color.Blue))
+                gfx.DrawRectangle(pen, SelectionRect);
         }
         #endregion
     }
