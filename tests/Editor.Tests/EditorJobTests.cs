@@ -94,9 +94,7 @@ namespace Editor.Tests
         {
             using (MainWindow window = EditorTestProject.Open())
             {
-                TestLevel level = new TestLevel();
-                level.init(6, 4, window);
-                window.level = level;
+                TestLevel level = TestLevel.Open(window, 6, 4);
                 GameObject[,] cells = level.layers[0].objects;
                 cells[0, 1] = new GameObject(1, 0, 0);
                 cells[1, 1] = new GameObject(2, 0, 0);
@@ -144,9 +142,7 @@ namespace Editor.Tests
         {
             using (MainWindow window = EditorTestProject.Open())
             {
-                TestLevel level = new TestLevel();
-                level.init(6, 4, window);
-                window.level = level;
+                TestLevel level = TestLevel.Open(window, 6, 4);
                 window.tileMap.SelectionRect = new Rectangle(64, 0, 64, 64);
 
                 window.selectedTool = Tool.BRUSH;
@@ -172,9 +168,7 @@ namespace Editor.Tests
                 Assert.Null(level.layers[0].objects[3, 3]);
 
                 // a large empty level fills without a call per cell
-                TestLevel large = new TestLevel();
-                large.init(1000, 1000, window);
-                window.level = large;
+                TestLevel large = TestLevel.Open(window, 1000, 1000);
                 large.Press(10, 10);
                 Assert.Equal(2, large.layers[1].objects[999, 999].Tile);
                 window.level = level;

@@ -99,9 +99,7 @@ namespace Editor.Tests
         {
             using (MainWindow window = EditorTestProject.Open())
             {
-                TestLevel level = new TestLevel();
-                level.init(6, 4, window);
-                window.level = level;
+                TestLevel level = TestLevel.Open(window, 6, 4);
                 level.layers[0].objects[2, 1] = new GameObject(1, 0, 0);
                 window.selectedTool = Tool.SELECTOR;
                 level.Press(2 * 64 + 10, 1 * 64 + 10);

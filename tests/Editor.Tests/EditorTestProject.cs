@@ -99,6 +99,15 @@ namespace Editor.Tests
     /// <summary>Presses the mouse on a level as a user does.</summary>
     public class TestLevel : Level
     {
+        /// <summary>A new empty level of the given size, made the window's current one.</summary>
+        public static TestLevel Open(MainWindow window, int sizeX, int sizeY)
+        {
+            TestLevel level = new TestLevel();
+            level.init(sizeX, sizeY, window);
+            window.level = level;
+            return level;
+        }
+
         public void Press(int x, int y, MouseButtons button = MouseButtons.Left)
         {
             OnMouseDown(new MouseEventArgs(button, 1, x, y, 0));
