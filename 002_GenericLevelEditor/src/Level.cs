@@ -423,9 +423,8 @@ namespace GenericLevelEditor
 
                     //SPRITES
                     XmlNodeList spriteNodeList = doc.GetElementsByTagName("sprite");
-                    foreach(Object sNode in spriteNodeList)
+                    foreach(XmlNode child in spriteNodeList)
                     {
-                        XmlNode child = (XmlNode)sNode;                    
                         XmlAttributeCollection attr = child.Attributes;
                         int xpos = Int32.Parse(attr["x"].Value);
                         int ypos = Int32.Parse(attr["y"].Value);
@@ -442,8 +441,7 @@ namespace GenericLevelEditor
                     }
                     //NPCS
                     XmlNodeList npcsNodeList = doc.GetElementsByTagName("npc");
-                    foreach (Object nNode in npcsNodeList) {
-                        XmlNode child = (XmlNode)nNode;
+                    foreach (XmlNode child in npcsNodeList) {
                         XmlAttributeCollection attr = child.Attributes;
                         int xpos = Int32.Parse(attr["x"].Value);
                         int ypos = Int32.Parse(attr["y"].Value);
@@ -601,13 +599,11 @@ namespace GenericLevelEditor
                             GameObject obj = layer.objects[x, y];
                             if (obj != null)
                             {
-                                int xpos = x;
-                                int ypos = y;
                                 if (obj is ActionObject)
                                 {
                                     XmlElement objNode = doc.CreateElement("aobj");
-                                    objNode.SetAttribute("x", xpos.ToString());
-                                    objNode.SetAttribute("y", ypos.ToString());
+                                    objNode.SetAttribute("x", x.ToString());
+                                    objNode.SetAttribute("y", y.ToString());
                                     objNode.SetAttribute("t", ((ActionObject)obj).Index.ToString());
                                     objNode.SetAttribute("ts", obj.TilesetIndex.ToString());												
                                     XmlNode tilesNode = doc.CreateElement("tiles");
@@ -621,8 +617,8 @@ namespace GenericLevelEditor
                                 else
                                 {
                                     XmlElement objNode = doc.CreateElement("obj");
-                                    objNode.SetAttribute("x", xpos.ToString());
-                                    objNode.SetAttribute("y", ypos.ToString());
+                                    objNode.SetAttribute("x", x.ToString());
+                                    objNode.SetAttribute("y", y.ToString());
                                     objNode.SetAttribute("t", obj.Tile.ToString());
                                     objNode.SetAttribute("o", obj.OnTouch.ToString());
                                     objNode.SetAttribute("ts", obj.TilesetIndex.ToString());
@@ -653,7 +649,7 @@ namespace GenericLevelEditor
                         // sprite's default.
                         if (prop.Value != null && prop.Value != "")
                         {
-                            propertyNode.InnerText = prop.Value.ToString();
+                            propertyNode.InnerText = prop.Value;
                             spriteNode.AppendChild(propertyNode);
                         }
                     }
@@ -662,13 +658,13 @@ namespace GenericLevelEditor
                 //NPCS            
                 foreach (NPC npc in NPCs) {
                     XmlElement npcNode = doc.CreateElement("npc");
-                    npcNode.SetAttribute("name", npc.Name.ToString());
+                    npcNode.SetAttribute("name", npc.Name);
                     npcNode.SetAttribute("x", npc.PositionX.ToString());
                     npcNode.SetAttribute("y", npc.PositionY.ToString());
                     npcNode.SetAttribute("behavior", npc.Behavior.ToString());
                     npcNode.SetAttribute("col", npc.Col.ToString());
                     npcNode.SetAttribute("row", npc.Row.ToString());
-                    npcNode.SetAttribute("file", npc.File.ToString());
+                    npcNode.SetAttribute("file", npc.File);
                     foreach (List<String> dialog in npc.Dialogs) {
                         XmlElement dialogNode = doc.CreateElement("dialog");
                         foreach(String message in dialog) {
@@ -1269,12 +1265,12 @@ namespace GenericLevelEditor
             gr.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
             gr.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.None;
             gr.TranslateTransform(AutoScrollPosition.X, AutoScrollPosition.Y);
-            // These are the first visible tile column and row; together with tilesS/tilesE they
-            // limit drawing to the viewport plus one extra tile.
+            // These are the first visible tile column and row; together with visibleTilesX and
+            // visibleTilesY they limit drawing to the viewport plus one extra tile.
             int tileStartX = Math.Abs(AutoScrollPosition.X) / Tilesize;
             int tileStartY = Math.Abs(AutoScrollPosition.Y) / Tilesize;
-            int tilesS = (this.Width / Tilesize) + 1;
-            int tilesE = (this.Height / Tilesize) + 1;
+            int visibleTilesX = (this.Width / Tilesize) + 1;
+            int visibleTilesY = (this.Height / Tilesize) + 1;
 
             for(int i = 4; i < 8; i++)
             {
@@ -1309,9 +1305,9 @@ namespace GenericLevelEditor
                 }
             }
             
-            for (int x = tileStartX; x < tileStartX + tilesS && x < sizeX; x++) // only the visible tiles are drawn
+            for (int x = tileStartX; x < tileStartX + visibleTilesX && x < sizeX; x++) // only the visible tiles are drawn
             {
-                for (int y = tileStartY; y < tileStartY + tilesE && y < sizeY; y++) // only the visible tiles are drawn
+                for (int y = tileStartY; y < tileStartY + visibleTilesY && y < sizeY; y++) // only the visible tiles are drawn
                 {
                     for(int l = 0; l < 4; l++)
                     {
