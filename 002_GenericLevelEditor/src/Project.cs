@@ -185,14 +185,14 @@ namespace GenericLevelEditor
                             for (int n = 0; n < tiles.Length; n++)
                                 intTiles[n] = Int32.Parse(tiles[n]);
                             string[] toucheventsStr = obj.Split('|')[1].Split(',');
-                            int[] toucheventsStrInt = new int[toucheventsStr.Length];
+                            int[] intTouchEvents = new int[toucheventsStr.Length];
                             for (int n = 0; n < toucheventsStr.Length; n++)
-                                toucheventsStrInt[n] = Int32.Parse(toucheventsStr[n]);
+                                intTouchEvents[n] = Int32.Parse(toucheventsStr[n]);
 
                             // Object i is the i-th one in the order Save writes them, row by row.
                             // In a tileset 8 objects wide, Objects[3,2] has index 2*8+3 = 19.
                             Point coords = tileset.getPointByIndex(i);
-                            tileset.Objects[coords.X, coords.Y] = new ActionObject(intTiles, toucheventsStrInt, tileset.Index) { Index = i };
+                            tileset.Objects[coords.X, coords.Y] = new ActionObject(intTiles, intTouchEvents, tileset.Index) { Index = i };
                         }
                         else
                             tileset.getObjectByIndex(i).OnTouch = Int32.Parse(obj);
@@ -349,12 +349,12 @@ namespace GenericLevelEditor
                                 for (int n = 0; n < tiles.Length; n++)
                                     intTiles[n] = Int32.Parse(tiles[n]);
                                 string[] toucheventsStr = obj.Split('|')[1].Split(',');
-                                int[] toucheventsStrInt = new int[toucheventsStr.Length];
+                                int[] intTouchEvents = new int[toucheventsStr.Length];
                                 for (int n = 0; n < toucheventsStr.Length; n++)
-                                    toucheventsStrInt[n] = Int32.Parse(toucheventsStr[n]);
+                                    intTouchEvents[n] = Int32.Parse(toucheventsStr[n]);
 
                                 Point coords = tileset.getPointByIndex(i);
-                                tileset.Objects[coords.X, coords.Y] = new ActionObject(intTiles, toucheventsStrInt, tileset.Index) { Index = i };
+                                tileset.Objects[coords.X, coords.Y] = new ActionObject(intTiles, intTouchEvents, tileset.Index) { Index = i };
                             }
                             else
                                 tileset.getObjectByIndex(i).OnTouch = Int32.Parse(obj);
