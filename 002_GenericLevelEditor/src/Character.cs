@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Drawing;
-using GenericLevelEditor;
 
 namespace GenericLevelEditor
 {
@@ -191,7 +190,7 @@ namespace GenericLevelEditor
 
         public float GetRealValue()
         {
-            return (float) (Value * Factor);
+            return Value * Factor;
         }
 
         /// <summary>

@@ -92,8 +92,8 @@ namespace GenericLevelEditor
 		{
 			if (tileMap.Tileset != null)
 			{
-				int x = (int)(e.X / (tileMap.Tilesize));
-				int y = (int)((e.Y + System.Math.Abs(AutoScrollPosition.Y)) / (tileMap.Tilesize));
+				int x = e.X / tileMap.Tilesize;
+				int y = (e.Y + System.Math.Abs(AutoScrollPosition.Y)) / tileMap.Tilesize;
 
 				if (e.Button == MouseButtons.Right)
 				{
