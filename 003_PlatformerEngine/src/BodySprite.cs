@@ -154,27 +154,27 @@ namespace PlatformerEngine
 
             // Edge length in pixels of one cell in the texture atlas; source rectangles are built
             // from multiples and halves of it.
-            int pos = 64;
+            int cellSize = 64;
 
             // The back part has an empty "run" animation, so it keeps its starting pose while
             // running.
-            BodyPart back = new BodyPart(new Rectangle(0, 0, pos, pos), new Vector2(30, 0), 0.1f, new Vector2(32, 0), 10, this);
+            BodyPart back = new BodyPart(new Rectangle(0, 0, cellSize, cellSize), new Vector2(30, 0), 0.1f, new Vector2(32, 0), 10, this);
             back.Animations.Add("idle", new BodyAnimation());
             BodyAnimation backRun = new BodyAnimation();
             back.Animations.Add("run", backRun);
 
             // Has only a "run" animation, so SetAnimation("idle") would throw for this part.
-            BodyPart frontHand = new BodyPart(new Rectangle(pos, 0, pos, pos), new Vector2(5, 50), 0, Vector2.Zero, this);
+            BodyPart frontHand = new BodyPart(new Rectangle(cellSize, 0, cellSize, cellSize), new Vector2(5, 50), 0, Vector2.Zero, this);
             frontHand.Animations.Add("run", new BodyAnimation());
 
 
-            BodyPart frontArm1 = new BodyPart(new Rectangle(pos, pos, pos / 2, pos), new Vector2(40, 55), 0, new Vector2(16, 8), this);
+            BodyPart frontArm1 = new BodyPart(new Rectangle(cellSize, cellSize, cellSize / 2, cellSize), new Vector2(40, 55), 0, new Vector2(16, 8), this);
             BodyAnimation frontArm1Run = new BodyAnimation();
             frontArm1Run.States.Add(new State(new Vector2(30, 55), 0.8f));
             frontArm1Run.States.Add(new State(new Vector2(30, 55), 0.7f));
             frontArm1.Animations.Add("run", frontArm1Run);
 
-            BodyPart frontArm2 = new BodyPart(new Rectangle(pos, 2 * pos, pos / 2, pos), new Vector2(40, 85), 0, new Vector2(16, 8), this);
+            BodyPart frontArm2 = new BodyPart(new Rectangle(cellSize, 2 * cellSize, cellSize / 2, cellSize), new Vector2(40, 85), 0, new Vector2(16, 8), this);
             BodyAnimation frontArm2Run = new BodyAnimation();
             frontArm2Run.States.Add(new State(new Vector2(35, 65), 0.5f));
             frontArm2Run.States.Add(new State(new Vector2(35, 65), 0.3f));
@@ -182,14 +182,14 @@ namespace PlatformerEngine
 
             frontArm1.SubPart = frontArm2;
 
-            BodyPart backArm1 = new BodyPart(new Rectangle(pos + pos / 2, pos, pos / 2, pos), new Vector2(33, 57), 0, new Vector2(16, 8), this);
+            BodyPart backArm1 = new BodyPart(new Rectangle(cellSize + cellSize / 2, cellSize, cellSize / 2, cellSize), new Vector2(33, 57), 0, new Vector2(16, 8), this);
             backArm1.Animations.Add("idle", new BodyAnimation());
             BodyAnimation backArm1Run = new BodyAnimation();
             backArm1Run.States.Add(new State(new Vector2(30, 55), 0.7f));
             backArm1Run.States.Add(new State(new Vector2(30, 55), 0.8f));
             backArm1.Animations.Add("run", backArm1Run);
 
-            BodyPart backArm2 = new BodyPart(new Rectangle(pos + pos / 2, 2 * pos, pos / 2, pos), new Vector2(35, 80), 1.5f, new Vector2(16, 8), this);
+            BodyPart backArm2 = new BodyPart(new Rectangle(cellSize + cellSize / 2, 2 * cellSize, cellSize / 2, cellSize), new Vector2(35, 80), 1.5f, new Vector2(16, 8), this);
             BodyAnimation backArm2Run = new BodyAnimation();
             backArm2Run.States.Add(new State(new Vector2(35, 65), 0.3f));
             backArm2Run.States.Add(new State(new Vector2(35, 65), 0.4f));
@@ -197,14 +197,14 @@ namespace PlatformerEngine
 
             backArm1.SubPart = backArm2;
 
-            BodyPart head = new BodyPart(new Rectangle(2 * pos, pos, pos / 2, pos), new Vector2(30, 105), 0.5f, new Vector2(16, 8), 5, this);
+            BodyPart head = new BodyPart(new Rectangle(2 * cellSize, cellSize, cellSize / 2, cellSize), new Vector2(30, 105), 0.5f, new Vector2(16, 8), 5, this);
             BodyAnimation headRun = new BodyAnimation();
             headRun.States.Add(new State(new Vector2(25, 80), 0.1f));
             headRun.States.Add(new State(new Vector2(25, 80), 0.3f));
             head.Animations.Add("run", headRun);
 
 
-            BodyPart hat = new BodyPart(new Rectangle(2 * pos, 2 * pos, pos / 2, pos), new Vector2(15, 120), -0.0f, new Vector2(16, 30), 35, this);
+            BodyPart hat = new BodyPart(new Rectangle(2 * cellSize, 2 * cellSize, cellSize / 2, cellSize), new Vector2(15, 120), -0.0f, new Vector2(16, 30), 35, this);
             BodyAnimation hatRun = new BodyAnimation();
             hatRun.States.Add(new State(new Vector2(30, 80), 0));
             hatRun.States.Add(new State(new Vector2(30, 80), 0.1f));
@@ -212,13 +212,13 @@ namespace PlatformerEngine
 
             head.SubPart = hat;
 
-            BodyPart backHead = new BodyPart(new Rectangle(2 * pos + pos / 2, pos, pos / 2, pos), new Vector2(35, 100), 0, new Vector2(16, 8), 5, this);
+            BodyPart backHead = new BodyPart(new Rectangle(2 * cellSize + cellSize / 2, cellSize, cellSize / 2, cellSize), new Vector2(35, 100), 0, new Vector2(16, 8), 5, this);
             BodyAnimation backHeadRun = new BodyAnimation();
             backHeadRun.States.Add(new State(new Vector2(25, 80), 0.5f));
             backHeadRun.States.Add(new State(new Vector2(25, 80), 0.3f));
             backHead.Animations.Add("run", backHeadRun);
 
-            BodyPart backHat = new BodyPart(new Rectangle(2 * pos + pos / 2, 2 * pos, pos / 2, pos), new Vector2(10, 116), -1.5f, new Vector2(16, 30), 50, this);
+            BodyPart backHat = new BodyPart(new Rectangle(2 * cellSize + cellSize / 2, 2 * cellSize, cellSize / 2, cellSize), new Vector2(10, 116), -1.5f, new Vector2(16, 30), 50, this);
             BodyAnimation backHatRun = new BodyAnimation();
             backHatRun.States.Add(new State(new Vector2(30, 80), 0.2f));
             backHatRun.States.Add(new State(new Vector2(30, 80), 0.1f));
@@ -226,7 +226,7 @@ namespace PlatformerEngine
 
             backHead.SubPart = backHat;
 
-            BodyPart body = new BodyPart(new Rectangle(0, pos, pos, pos), new Vector2(20, 58), 0.2f, new Vector2(30, 0), 30, this);
+            BodyPart body = new BodyPart(new Rectangle(0, cellSize, cellSize, cellSize), new Vector2(20, 58), 0.2f, new Vector2(30, 0), 30, this);
             BodyAnimation bodyRun = new BodyAnimation();
             bodyRun.States.Add(new State(new Vector2(5, 80), 0));
             bodyRun.States.Add(new State(new Vector2(5, 80), 0.22f));

@@ -1,5 +1,3 @@
-using PlatformerEngine;
-
 namespace PlatformerEngine
 {
     public class ForegroundLayer

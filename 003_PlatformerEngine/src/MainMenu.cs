@@ -103,15 +103,15 @@ namespace PlatformerEngine
             // The first MenuItem argument is x, so the buttons sit in a row at x 500, 720, 940,
             // 1160 and 1380, all at y 850.
             const int spread = 220;
-            int posY = 500;
+            int posX = 500;
 
             // Scales are symmetric around "start_game": 0.45 at the ends, 0.53 next, 0.65 in the
             // middle.
-            menuItems.Add(new MenuItem(posY + spread * 0, 850, 0.45f, Color.LightGray, "credits", "Credits", "Honor the genius who made this game", this));
-            menuItems.Add(new MenuItem(posY + spread * 1, 850, 0.55f- 0.02f, new Color(230, 230, 230), "bonus", "Bonus Area", "All kind of unlocked stuff is waiting here", this));
-            menuItems.Add(new MenuItem(posY + spread * 2, 850, 0.55f+0.1f, Color.White, "start_game", "Start Game", "Continue your adventure", this));
-            menuItems.Add(new MenuItem(posY + spread * 3, 850, 0.55f - 0.02f, new Color(230, 230, 230), "options", "Options", "The place for smart-alecs", this));
-            menuItems.Add(new MenuItem(posY + spread * 4, 850, 0.45f, Color.LightGray, "quit", "Quit", "Come back soon!", this));
+            menuItems.Add(new MenuItem(posX + spread * 0, 850, 0.45f, Color.LightGray, "credits", "Credits", "Honor the genius who made this game", this));
+            menuItems.Add(new MenuItem(posX + spread * 1, 850, 0.55f- 0.02f, new Color(230, 230, 230), "bonus", "Bonus Area", "All kind of unlocked stuff is waiting here", this));
+            menuItems.Add(new MenuItem(posX + spread * 2, 850, 0.55f+0.1f, Color.White, "start_game", "Start Game", "Continue your adventure", this));
+            menuItems.Add(new MenuItem(posX + spread * 3, 850, 0.55f - 0.02f, new Color(230, 230, 230), "options", "Options", "The place for smart-alecs", this));
+            menuItems.Add(new MenuItem(posX + spread * 4, 850, 0.45f, Color.LightGray, "quit", "Quit", "Come back soon!", this));
 
             // Buttons read menu.game only while drawing, so assigning it after they are built is
             // enough.

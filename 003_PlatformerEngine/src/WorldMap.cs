@@ -723,13 +723,13 @@ namespace PlatformerEngine
                 for (int j = 0; j < layer.objects.GetLength(0); j++)
                     for (int k = 0; k < layer.objects.GetLength(1); k++)
                     {
-                        var som = layer.objects[j, k];
-                        if(som != null)
+                        var mapObject = layer.objects[j, k];
+                        if(mapObject != null)
                         {
                             // The source cell is found from the tile index with row-major
                             // numbering. With a 128 px wide texture (4 tiles per row), tile 5 is
                             // column 1, row 1, which gives source (32, 32).
-                            spriteBatch.Draw(objectsTexture, new Vector2(j * WorldMap.Tilesize, k * WorldMap.Tilesize), new Rectangle(som.Tile % (objectsTexture.Width / WorldMap.Tilesize) * WorldMap.Tilesize, som.Tile / (objectsTexture.Width / WorldMap.Tilesize) * WorldMap.Tilesize, WorldMap.Tilesize, WorldMap.Tilesize), Color.White, 0f, new Vector2(0, 0), 1f, SpriteEffects.None, 0f);
+                            spriteBatch.Draw(objectsTexture, new Vector2(j * WorldMap.Tilesize, k * WorldMap.Tilesize), new Rectangle(mapObject.Tile % (objectsTexture.Width / WorldMap.Tilesize) * WorldMap.Tilesize, mapObject.Tile / (objectsTexture.Width / WorldMap.Tilesize) * WorldMap.Tilesize, WorldMap.Tilesize, WorldMap.Tilesize), Color.White, 0f, new Vector2(0, 0), 1f, SpriteEffects.None, 0f);
                         }
                     }
             }

@@ -28,26 +28,26 @@ namespace PlatformerEngine
 
          // Adding the (non-positive) camera offset to the player's map position gives the player's
          // position on screen.
-         var posX = map.mapPlayer.Position + position;
+         var playerScreenPos = map.mapPlayer.Position + position;
 
          //Wenn hinter grünem Balken, dann bewege Kamera mit.
-         if ( posX.X > ScrollPosXRight )
+         if ( playerScreenPos.X > ScrollPosXRight )
          {
              // Puts the player exactly on the band's right edge. The clamp keeps the offset
              // between -(sizeX*32 - 1600) and 0, e.g. sizeX 100 gives -1600 to 0.
              position.X = MathHelper.Clamp( -map.mapPlayer.Position.X + ScrollPosXRight, -map.sizeX * 32 + 1600, 0 );
          }
-         else if ( posX.X < ScrollPosXLeft )
+         else if ( playerScreenPos.X < ScrollPosXLeft )
          {
              position.X = MathHelper.Clamp( -map.mapPlayer.Position.X + ScrollPosXLeft, -map.sizeX * 32 + 1600, 0 );
          }
 
          // Vertical scroll is checked separately, so both axes can move in one frame.
-         if ( posX.Y > ScrollPosYDown )
+         if ( playerScreenPos.Y > ScrollPosYDown )
          {
              position.Y = MathHelper.Clamp( -map.mapPlayer.Position.Y + ScrollPosYDown, -map.sizeY * 32 + 900, 0 );
          }
-         else if ( posX.Y < ScrollPosYUp )
+         else if ( playerScreenPos.Y < ScrollPosYUp )
          {
              position.Y = MathHelper.Clamp( -map.mapPlayer.Position.Y + ScrollPosYUp, -map.sizeY * 32 + 900, 0 );
          }

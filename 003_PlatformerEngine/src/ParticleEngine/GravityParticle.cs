@@ -40,7 +40,7 @@ namespace PlatformerEngine.ParticleEngine
                 velocity.Y += .5f;
             }
 
-            Velocity = new Vector2(velocity.X, velocity.Y);
+            Velocity = velocity;
             base.Update();
         }
     }
