@@ -166,8 +166,8 @@ namespace PlatformerEngine
 			{
 				for(int x = leftTile; x <= rightTile; ++x)
 				{
-					int blockValue;
-					int collision = level.GetCollision(x, y, out blockValue);
+					int layer;
+					int collision = level.GetCollision(x, y, out layer);
 					
 					if(collision != Blocks.Passable)
 					{
@@ -180,10 +180,10 @@ namespace PlatformerEngine
 							float absDepthX = Math.Abs(depth.X);
 							float absDepthY = Math.Abs(depth.Y);
 							
-							if (intersectdir == 2 && collision != Blocks.Passable) isOnGround = true;
+							if (intersectdir == Collision.BOTTOM && collision != Blocks.Passable) isOnGround = true;
 							// Hitting a solid ceiling pushes the sprite down and cancels the jump
 							// timer; ledges can be jumped through from below.
-							if (intersectdir == 1 && collision == Blocks.Solid)
+							if (intersectdir == Collision.TOP && collision == Blocks.Solid)
 							{
 								position = new Vector2(position.X, position.Y + depth.Y);
 								rect = Rect;
@@ -196,7 +196,7 @@ namespace PlatformerEngine
 								position = new Vector2(position.X, position.Y + depth.Y);
 								rect = Rect;
 							}
-							if (collision != Blocks.Passable && (intersectdir == 3 || intersectdir == 4))
+							if (collision != Blocks.Passable && (intersectdir == Collision.LEFT || intersectdir == Collision.RIGHT))
 							{
 								position = new Vector2(position.X + depth.X, position.Y);	
 								rect = Rect;
@@ -276,7 +276,7 @@ namespace PlatformerEngine
 			{
 				// Touching from the top, meaning the player lands on the sprite, destroys it and
 				// bounces the player; any other side costs one HP.
-				if(collision == 1)
+				if(collision == Collision.TOP)
 				{
 					player.Bounce();
 					Destroy();

@@ -48,7 +48,7 @@ namespace PlatformerEngine
 
             // Tile lookup uses the bullet's top-left point only.
             int collision = level.GetCollision((int)(position.X / PlatformerGame.Tilesize), (int)(position.Y / PlatformerGame.Tilesize));
-            if (collision == 0)
+            if (collision == Blocks.Solid)
             {
                 isDying = true;
                 // The impact effect is optional; levels without an "impact" engine skip it.

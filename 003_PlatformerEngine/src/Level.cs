@@ -24,7 +24,7 @@ namespace PlatformerEngine
         public const int BOOST_RIGHT_COLLISION = Blocks.BoostRight;
         public const int ICE_COLLISION = Blocks.Sticky;
         // Seite, auf der von oben gelandet wurde
-        public const int BOTTOM_COLLISION = 2;
+        public const int BOTTOM_COLLISION = Collision.BOTTOM;
 
         private string levelID;
         public string LevelID { get { return levelID; } }
@@ -259,7 +259,7 @@ namespace PlatformerEngine
             //Alle Layer durchlaufen
             for(int i=0; i<4; i++) {
                 XmlNode layer = objectLayers[i];
-                XmlNodeList objects = (XmlNodeList)layer.ChildNodes;
+                XmlNodeList objects = layer.ChildNodes;
             
 				//Games Objekte durchlaufen
 				foreach(XmlNode o in objects) {
@@ -454,12 +454,12 @@ namespace PlatformerEngine
             layer = 0;
             //Blick auf die Welt bestimmt die Kollision bei x < 0 oder x > sizeX
             if (xpos < 0 || xpos >= sizeX)
-                return 0;
+                return Blocks.Solid;
 
             // Anything above the top row returns 1, so a sprite can leave through the top without
             // meeting an edge.
             if (ypos < 0)
-                return 1;
+                return Blocks.Passable;
 
             //Fall in den Abgrund
             if (ypos >= sizeY)
@@ -470,34 +470,34 @@ namespace PlatformerEngine
                 if (ypos - sizeY > 2)
                 {
                     player.isFallingIntoDeath = true;
-                    return 3;
+                    return Blocks.Death;
                 }
                 else
-                    return 1;
+                    return Blocks.Passable;
             }
 
             GameObject go;
             go = foregroundLayers[0].objects[xpos, ypos];
             // A tile whose OnTouch is 1 does not hide the layers behind it. The search moves on to
             // layer 1, then 2, then 3, and layer is updated at each step before the test.
-            if (go == null || go.OnTouch == 1)
+            if (go == null || go.OnTouch == Blocks.Passable)
             {
                 //Test für Layer 2
                 go = foregroundLayers[1].objects[xpos, ypos];
                 layer = 1;
-                if (go == null || go.OnTouch == 1)
+                if (go == null || go.OnTouch == Blocks.Passable)
                 {
                     //Test für Layer 3
                     go = foregroundLayers[2].objects[xpos, ypos];
                     layer = 2;
-                    if (go == null || go.OnTouch == 1)
+                    if (go == null || go.OnTouch == Blocks.Passable)
                     {
                         //Test für Layer 4
                         go = foregroundLayers[3].objects[xpos, ypos];
                         layer = 3;
                         // Layer 3 is the last, so its OnTouch is returned even when it is 1.
                         if (go == null)
-                            return 1;
+                            return Blocks.Passable;
                     }
                 }
             }
@@ -532,7 +532,7 @@ namespace PlatformerEngine
                 {
                     npc.Update(gameTime);
                     int collisionSide = npc.Collides(player.Rect);
-                    if (collisionSide != 0)
+                    if (collisionSide != Collision.NONE)
                     {
                         npc.OnPlayerCollision(collisionSide, player);
                     }
@@ -627,11 +627,11 @@ namespace PlatformerEngine
                         for (int j = i + 1; j < sprites.Count; j++)
                         {
                             Sprite sprite2 = sprites[j];
-                            int collsionSide = sprite.Collides(sprite2.Rect);
-                            if (collsionSide != 0)
+                            int collisionSide = sprite.Collides(sprite2.Rect);
+                            if (collisionSide != Collision.NONE)
                             {
-                                sprite.OnSpriteCollision(collsionSide, sprite2);
-                                sprite2.OnSpriteCollision(collsionSide, sprite);
+                                sprite.OnSpriteCollision(collisionSide, sprite2);
+                                sprite2.OnSpriteCollision(collisionSide, sprite);
                             }
                         }
                         if (sprite is ICollectable)
@@ -728,11 +728,11 @@ namespace PlatformerEngine
                     // This is how many copies are needed to cover the screen. Integer division
                     // rounds down, so one more is added. For example, a width of 1280 with a
                     // 500-wide texture gives 3.
-                    int xemp = PlatformerGame.Width / bgLayer.Texture.Width + 1;
-                    int yemp = PlatformerGame.Height / bgLayer.Texture.Height + 1;
+                    int copiesX = PlatformerGame.Width / bgLayer.Texture.Width + 1;
+                    int copiesY = PlatformerGame.Height / bgLayer.Texture.Height + 1;
                     if (bgLayer.RepeatX)
                     {
-                        for (int i = 0; i < xemp; i++)
+                        for (int i = 0; i < copiesX; i++)
                         {
                             // The source rectangle is shifted by xMin times ScrollingSpeed, and
                             // LinearWrap wraps it around the texture. This makes a repeating layer
@@ -747,12 +747,12 @@ namespace PlatformerEngine
 
                     if (bgLayer.RepeatY)
                     {
-                        for (int j = 0; j < yemp; j++)
+                        for (int j = 0; j < copiesY; j++)
                         {
                             spriteBatch.Draw(bgLayer.Texture, new Vector2(bgLayer.OffsetX, j * bgLayer.Texture.Height + bgLayer.OffsetY), new Rectangle((int)(xMin * bgLayer.ScrollingSpeed), 0, bgLayer.Texture.Width, bgLayer.Texture.Height), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 1);
                             if (bgLayer.RepeatX)
                             {
-                                for (int i = 0; i < xemp; i++)
+                                for (int i = 0; i < copiesX; i++)
                                 {
                                     spriteBatch.Draw(bgLayer.Texture, new Vector2(i * bgLayer.Texture.Width + bgLayer.OffsetX, j * bgLayer.Texture.Height + bgLayer.OffsetY), new Rectangle((int)(xMin * bgLayer.ScrollingSpeed), 0, bgLayer.Texture.Width, bgLayer.Texture.Height), Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 1);
                                 }

@@ -114,20 +114,20 @@ namespace PlatformerEngine
 				if (rotatedX > rotatedY)
 				{
 					if (rotatedX > -rotatedY)
-						return 1; //TOP
+						return Collision.TOP;
 					else
-						return 3; //LEFT
+						return Collision.LEFT;
 				}
 				else
 				{
 					if (rotatedX > -rotatedY)
-						return 4; //RIGHT
+						return Collision.RIGHT;
 					else
-						return 2; //BOTTOM
+						return Collision.BOTTOM;
 				}
 			}
 			
-			return 0;
+			return Collision.NONE;
 		}
 		
 		public virtual void Destroy()
