@@ -105,8 +105,8 @@ namespace LevelFXEngine
             {
                 // Tilesets are appended in file order, so a tile's tileset is identified by its
                 // position in this list.
-                Tileset tg = new Tileset(LoadTexture("Tilesets/" + node.Attributes["imagepath"].Value), int.Parse(node.Attributes["tilesize"].Value), int.Parse(node.Attributes["offset"].Value));
-                Tilesets.Add(tg);
+                Tileset tileset = new Tileset(LoadTexture("Tilesets/" + node.Attributes["imagepath"].Value), int.Parse(node.Attributes["tilesize"].Value), int.Parse(node.Attributes["offset"].Value));
+                Tilesets.Add(tileset);
             }
 
 
@@ -149,10 +149,10 @@ namespace LevelFXEngine
                 
                 String behavior = node.SelectSingleNode("behavior").InnerText;
                 Dictionary<String, Object> properties = new Dictionary<String, Object>();
-                XmlNodeList nodes1 = node.SelectSingleNode("properties").ChildNodes;
+                XmlNodeList propertyNodes = node.SelectSingleNode("properties").ChildNodes;
                 // Property nodes are read but nothing is stored, so every preset gets an empty
                 // property dictionary.
-                foreach(XmlNode spriteProperty in nodes1)
+                foreach(XmlNode spriteProperty in propertyNodes)
                 {
                 }
 
@@ -180,9 +180,9 @@ namespace LevelFXEngine
                     ((MyPlayer)player).SetBounds(width, height);
 
                     Dictionary<String, Animation> animations = new Dictionary<string, Animation>();
-                    XmlNodeList nodes3 = characterNode.SelectSingleNode("animations").ChildNodes;
+                    XmlNodeList animationNodes = characterNode.SelectSingleNode("animations").ChildNodes;
 
-                    foreach (XmlNode animationNode in nodes3)
+                    foreach (XmlNode animationNode in animationNodes)
                     {
                         int rowCount = int.Parse(animationNode.Attributes["rowcount"].Value);
                         // Unlike sprites, the multi-row constructor is used only when rowcount
@@ -201,9 +201,9 @@ namespace LevelFXEngine
                     ((MyPlayer)player).LoadAnimations(animations);
 
 
-                    XmlNodeList nodes2 = characterNode.SelectSingleNode("physics").ChildNodes;
+                    XmlNodeList physicsNodes = characterNode.SelectSingleNode("physics").ChildNodes;
 
-                    foreach (XmlNode node in nodes2)
+                    foreach (XmlNode node in physicsNodes)
                     {
                         try
                         {
@@ -249,9 +249,9 @@ namespace LevelFXEngine
             while ((line = reader.ReadLine())[0] != '#')
             {
                 String[] parameters = line.Split(';');
-                String tgName = parameters[2];
-                Tileset tg = new Tileset(LoadTexture("Tilesets/"+tgName), int.Parse(parameters[3]), int.Parse(parameters[4]));
-                base.Tilesets.Add(tg);
+                String tilesetImageName = parameters[2];
+                Tileset tileset = new Tileset(LoadTexture("Tilesets/"+tilesetImageName), int.Parse(parameters[3]), int.Parse(parameters[4]));
+                base.Tilesets.Add(tileset);
                 reader.ReadLine();
             }
 

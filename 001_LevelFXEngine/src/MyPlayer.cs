@@ -86,7 +86,6 @@ namespace LevelFXEngine
         /// </summary>
         public void LoadAnimations(Dictionary<String, Animation> anims)
         {
-            Texture2D texture = this.texture;
             idleAnimation = anims["idle"];
             runAnimation = anims["run"];
             jumpAnimation = anims["jump"];

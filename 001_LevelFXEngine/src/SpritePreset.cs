@@ -34,12 +34,12 @@ namespace LevelFXEngine
 
         public Sprite CreateSprite(Vector2 position, Level level)
         {
-            BasicSprite preset = new BasicSprite(position, width, height, animation, level);
+            BasicSprite sprite = new BasicSprite(position, width, height, animation, level);
             foreach(KeyValuePair<String,Object> kv in properties)
             {
                 // Each key must name a public property of BasicSprite with a matching type, or
                 // this throws.
-                preset.GetType().GetProperty(kv.Key).SetValue(preset, kv.Value, null);
+                sprite.GetType().GetProperty(kv.Key).SetValue(sprite, kv.Value, null);
             }
 
             // Behaviour is applied after properties, so it overrides any property with the same
@@ -47,29 +47,29 @@ namespace LevelFXEngine
             switch(Behavior)
             {
                 case "Walk_StayOnLedge":
-                    preset.MovingHorizontally = true;
-                    preset.MovingSpeed = 11;
-                    preset.FaceDirection = true;
-                    preset.Gravity = true;
-                    preset.StayOnLedge = true;
+                    sprite.MovingHorizontally = true;
+                    sprite.MovingSpeed = 11;
+                    sprite.FaceDirection = true;
+                    sprite.Gravity = true;
+                    sprite.StayOnLedge = true;
                     break;
                 case "Walk":
-                    preset.MovingHorizontally = true;
-                    preset.MovingSpeed = 11;
-                    preset.FaceDirection = true;
-                    preset.Gravity = true;
+                    sprite.MovingHorizontally = true;
+                    sprite.MovingSpeed = 11;
+                    sprite.FaceDirection = true;
+                    sprite.Gravity = true;
                     break;
                 case "Fly":
-                    preset.MovingHorizontally = true;
-                    preset.MovingSpeed = 14;
-                    preset.IgnoreSolidObjects = true;
-                    preset.FaceDirection = true;
+                    sprite.MovingHorizontally = true;
+                    sprite.MovingSpeed = 14;
+                    sprite.IgnoreSolidObjects = true;
+                    sprite.FaceDirection = true;
                     // Flyers start heading left; walkers keep BasicSprite's default direction.
-                    preset.MovingDirection = new Vector2(-1, 0);
+                    sprite.MovingDirection = new Vector2(-1, 0);
                     break;
             }
 
-            return preset;
+            return sprite;
         }
     }
 }
